@@ -1,0 +1,9 @@
+using Ixvera.Proglibs.Ipc2;
+
+internal struct Defines
+{
+    /// <summary>
+    /// Identifier of this interface module.
+    /// </summary>
+    public const string ModuleName = "SYSTEMCONFIG";
+}

@@ -1,0 +1,13 @@
+using Ixvera.Proglibs.Ipc2;
+using Ixvera.IFace.Systemconfig;
+namespace Ixvera.IFace.Systemconfig
+{
+    /*****************************************************************************/
+
+    /// <summary>
+    /// PocConfig interface marshaller
+    /// </summary>
+    public static partial class PocConfigMarshaller
+    {
+    }
+}

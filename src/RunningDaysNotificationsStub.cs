@@ -1,0 +1,106 @@
+using System;
+using System.Security;
+using Security;
+using Ixvera.Proglibs.Dus;
+using Ixvera.Proglibs.Ipc2;
+
+namespace Ixvera.IFace.Systemconfig
+{
+    /// <summary>
+    /// Dispatches incoming calls to a local IRunningDaysNotifications instance and replies with an
+    /// empty message.
+    /// </summary>
+    internal class RunningDaysNotificationsStub : IStub
+    { 
+        // Stub.
+        private readonly Byte mModuleId;
+        private readonly ConnectionHandler mConnection;
+        private readonly IInterfaceBrokers mBrokers;
+        /// <summary>
+        /// Begins at 1 for the reference present at creation. REMOVE_REF subtracts the amount the
+        /// proxy sends.
+        /// </summary>
+        private Int32 mReferenceCount = 1;  // Assume that the first object should be 1.
+        internal RunningDaysNotificationsStub(object key, int id, ConnectionHandler ch, IInterfaceBrokers brokers, IRunningDaysNotifications instance)
+        {
+            mModuleId = ch.GetModuleId("systemconfig");
+            Key = key;
+            Id = id;
+            mConnection = ch;
+            mBrokers = brokers;
+            Instance = instance;
+        }
+        internal IRunningDaysNotifications Instance { get; }
+        public int Id { get; }
+        public object Key { get; }
+
+        public bool LogCall(int methodId)
+        {
+            return true;
+        }
+
+        public ByteStream Receive(ByteStream data, ConnectionHandler ch)
+        {
+            ByteStream toReturn = null;
+            // Skips the byte in front of the function id; it is not used here.
+            ByteMarshaller.Decode(data.Reader, ch);
+            int messageIdRaw = IntMarshaller.Decode(data.Reader, ch);
+            FunctionID messageId = (FunctionID)messageIdRaw;
+            switch (messageId)
+            {
+                case FunctionID.RUNNINGDAYSNOTIFICATIONS__REMOVE_REF:
+                    {
+                        int amount = IntMarshaller.Decode(data.Reader, ch);
+                        DecreaseReferenceCountLocked(amount);
+                        toReturn = ch.Allocate(0);  // Sending back message size 0 -> no return data
+                        ch.Free(data);
+                    }
+                    break;
+                case FunctionID.RUNNINGDAYSNOTIFICATIONS_RUNNING_DAYS_UPDATED:
+                    {
+                        Int32 runningDays = IntMarshaller.Decode(data.Reader, ch);
+
+                        // The day count is decoded before the buffer is freed. The callback runs
+                        // after the free.
+                        ch.Free(data);
+                        Instance.RunningDaysUpdated(runningDays);
+
+                        // The empty reply is the acknowledgement the proxy waits for.
+                        int sizeOfReturnMessage = 0;
+                        toReturn = ch.Allocate(sizeOfReturnMessage);
+                    }
+                    break;
+                default:
+                    // An unknown function id is fatal, and toReturn stays null.
+                    Dus.Fatal("Unsupported method: " + messageIdRaw);
+                    break;
+            }
+            return toReturn;
+        }
+
+        // reference counting
+        public void IncreaseReferenceCount()
+        {
+            mReferenceCount++;
+        }
+
+        /// <summary>
+        /// Subtracts the whole amount at once and returns the remainder. A negative result trips
+        /// the assert.
+        /// </summary>
+        public int DecreaseReferenceCount(int amount)
+        {
+            mReferenceCount -= amount;
+            Dus.Assert(mReferenceCount >= 0, "Negative reference count");
+            return mReferenceCount;
+        }
+
+        /// <summary>
+        /// The connection handler applies the decrement for this stub and interface type.
+        /// </summary>
+        private void DecreaseReferenceCountLocked(int amount)
+        {
+            mConnection.DecreaseStubReferenceCount(this, amount, typeof(IRunningDaysNotifications));
+        }
+    }
+}

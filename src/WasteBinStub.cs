@@ -1,0 +1,156 @@
+using Ixvera.Proglibs.Dus;
+using Ixvera.Proglibs.Ipc2;
+
+namespace Ixvera.IFace.Systemconfig
+{
+    /// <summary>
+    /// Server-side dispatcher. It decodes a request for its IWasteBin instance, calls it, and
+    /// encodes the reply.
+    /// </summary>
+    internal class WasteBinStub : IStub
+    {
+        private readonly byte mModuleId;
+        private readonly ConnectionHandler mConnection;
+        private readonly IInterfaceBrokers mBrokers;
+
+        /// <summary>
+        /// Starts at 1 for the reference that was sent when the stub was created. It is changed
+        /// through the connection handler, which removes the stub when the count reaches 0.
+        /// </summary>
+        private int mReferenceCount = 1;
+
+        internal WasteBinStub(object key, int id, ConnectionHandler ch, IInterfaceBrokers brokers, IWasteBin instance)
+        {
+            mModuleId = ch.GetModuleId("systemconfig");
+            Key = key;
+            Id = id;
+            mConnection = ch;
+            mBrokers = brokers;
+            Instance = instance;
+        }
+
+        internal IWasteBin Instance { get; }
+
+        public int Id { get; }
+
+        public object Key { get; }
+
+        /// <summary>
+        /// Every method id is logged.
+        /// </summary>
+        public bool LogCall(int methodId)
+        {
+
+            return true;
+        }
+
+        /// <summary>
+        /// The stub id has already been consumed by the caller. The module id is read and ignored,
+        /// then the method id selects the branch.
+        /// </summary>
+        public ByteStream Receive(ByteStream data, ConnectionHandler ch)
+        {
+            ByteStream lDataIn = null;
+            ByteMarshaller.Decode(data.Reader, ch); // moduleId
+            int methodId = IntMarshaller.Decode(data.Reader, ch);
+            FunctionID lFunctionId = (FunctionID)(methodId);
+            switch (lFunctionId)
+            {
+                // The proxy's release message. The amount is the proxy's whole count, and the
+                // reply is an empty buffer.
+                case FunctionID.WASTEBIN__REMOVE_REF:
+                    {
+                        int lChange = IntMarshaller.Decode(data.Reader, ch);
+                        // Goes through the connection handler instead of changing mReferenceCount
+                        // directly, so the handler can remove the stub when the count reaches 0.
+                        DecreaseReferenceCountLocked(lChange);
+                        lDataIn = ch.Allocate(0);
+                        ch.Free(data);
+                        break;
+                    }
+                case FunctionID.WASTEBIN_GET_NAME:
+                    {
+                        // The request buffer is freed before the call, since no arguments remain
+                        // to be read.
+                        ch.Free(data); // Finished unmarshalling
+                        string return__ = Instance.GetName(
+                        );
+
+                        // The reply buffer is sized from the encoded result before it is
+                        // allocated. This size must match what Encode writes.
+                        int sizeOfResponse = 0;
+                        sizeOfResponse += StringMarshaller.SizeOf(return__);
+                        lDataIn = ch.Allocate(sizeOfResponse);
+
+                        StringMarshaller.Encode(lDataIn.Writer, return__, ch);
+                        break;
+                    }
+                case FunctionID.WASTEBIN_GET_MRI:
+                    {
+                        ch.Free(data); // Finished unmarshalling
+                        string return__ = Instance.GetMri(
+                        );
+
+                        int sizeOfResponse = 0;
+                        sizeOfResponse += StringMarshaller.SizeOf(return__);
+                        lDataIn = ch.Allocate(sizeOfResponse);
+
+                        StringMarshaller.Encode(lDataIn.Writer, return__, ch);
+                        break;
+                    }
+                case FunctionID.WASTEBIN_GET_WASTE_TYPE:
+                    {
+                        ch.Free(data); // Finished unmarshalling
+                        WasteType return__ = Instance.GetWasteType(
+                        );
+
+                        int sizeOfResponse = 0;
+                        sizeOfResponse += WasteTypeMarshaller.SizeOf(return__);
+                        lDataIn = ch.Allocate(sizeOfResponse);
+
+                        WasteTypeMarshaller.Encode(lDataIn.Writer, return__, ch);
+                        break;
+                    }
+                case FunctionID.WASTEBIN_GET_MODULE:
+                    {
+                        ch.Free(data); // Finished unmarshalling
+                        IModule return__ = Instance.GetModule(
+                        );
+
+                        int sizeOfResponse = 0;
+                        sizeOfResponse += ModuleMarshaller.SizeOf(return__);
+                        lDataIn = ch.Allocate(sizeOfResponse);
+
+                        // A returned module is written as a stub id. The brokers create or reuse a
+                        // stub so the client can call it.
+                        ModuleMarshaller.Encode(lDataIn.Writer, return__, ch, mBrokers);
+                        break;
+                    }
+                // Ids that this stub does not handle are fatal, not ignored.
+                default:
+                    Dus.Fatal("Unsupported method: " + methodId);
+                    break;
+            }
+            return lDataIn;
+        }
+
+        public void IncreaseReferenceCount()
+        {
+            mReferenceCount++;
+        }
+
+        // returns the count incase the reference count reaches 0 and therefore will removed
+        public int DecreaseReferenceCount(int amount)
+        {
+            mReferenceCount -= amount;
+            // Going below zero means more references were released than were handed out.
+            Dus.Assert(mReferenceCount >= 0, "Negative reference count");
+            return mReferenceCount;
+        }
+
+        private void DecreaseReferenceCountLocked(int amount)
+        {
+            mConnection.DecreaseStubReferenceCount(this, amount, typeof(IWasteBin));
+        }
+    } // WasteBinStub
+}
