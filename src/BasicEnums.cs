@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using Ixvera.Proglibs.Ipc2;
-using Ixvera.IFace.Systemconfig.Abatraits;
-using Ixvera.IFace.Systemconfig.Druntime.Model;
 
 namespace Ixvera.IFace.Systemconfig
 {

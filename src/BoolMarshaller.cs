@@ -1,7 +1,7 @@
 using System.IO;
 using Ixvera.Proglibs.Ipc2;
 
-namespace Ixvera.IFace.Systemconfig
+namespace Ixvera.Proglibs.Ipc2
 {
     /// @private
     /** \private */

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Ixvera.Proglibs.Ipc2;
 
-namespace Ixvera.IFace.Systemconfig
+namespace Ixvera.Proglibs.Ipc2
 {
     /// @private
     /** \private */

@@ -1,9 +1,4 @@
-using IXVERA.System;
-using IXVERA.Dus.System.Printing;
 using System;
-using IXVERA.Gd.System;
-using IXVERA.Ipc2;
-using Ixvera.Licenses.Api;
 
 namespace Ixvera.IFace.Systemconfig
 {
@@ -18,7 +13,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Returns the familytype of the printer.
 		/// </summary>
 		/// <returns>the familytype</returns>
-		IXVERA.System.FamilyType GetFamilyType();
+		FamilyType GetFamilyType();
 
 		//------------------------------------------------------------------------------
 
@@ -26,7 +21,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Returns the product name of the printer (KOM/API)
 		/// </summary>
 		/// <returns>the product name</returns>
-		IXVERA.System.ProductName GetProductName();
+		ProductName GetProductName();
 
 		//------------------------------------------------------------------------------
 
@@ -34,7 +29,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Sets the product name of the printer (KOM/API)
 		/// </summary>
 		/// <param name="productName">the product name</param>
-		void SetProductName(IXVERA.System.ProductName productName);
+		void SetProductName(ProductName productName);
 		//------------------------------------------------------------------------------
 
 		/// <summary>
@@ -263,7 +258,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Returns the system's continent
 		/// </summary>
 		/// <returns>the continent</returns>
-		IXVERA.System.Continent GetContinent();
+		Continent GetContinent();
 
 		//------------------------------------------------------------------------------
 
@@ -271,7 +266,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Sets the system's continent
 		/// </summary>
 		/// <param name="continent">the continent</param>
-		void SetContinent(IXVERA.System.Continent continent);
+		void SetContinent(Continent continent);
 
 		//------------------------------------------------------------------------------
 
@@ -279,7 +274,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Returns the system language
 		/// </summary>
 		/// <returns>the language</returns>
-		IXVERA.System.Language GetSystemLanguage();
+		Language GetSystemLanguage();
 
 		//------------------------------------------------------------------------------
 
@@ -287,7 +282,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Sets the system language
 		/// </summary>
 		/// <param name="language">the language</param>
-		void SetSystemLanguage(IXVERA.System.Language language);
+		void SetSystemLanguage(Language language);
 
 		//------------------------------------------------------------------------------
 
@@ -295,7 +290,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Returns the measurement unit
 		/// </summary>
 		/// <returns>the measurement unit</returns>
-		IXVERA.System.MeasurementUnit GetMeasurementUnit();
+		MeasurementUnit GetMeasurementUnit();
 
 		//------------------------------------------------------------------------------
 
@@ -303,7 +298,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Sets the measurement unit
 		/// </summary>
 		/// <param name="measurementUnit">the measurement unit</param>
-		void SetMeasurementUnit(IXVERA.System.MeasurementUnit measurementUnit);
+		void SetMeasurementUnit(MeasurementUnit measurementUnit);
 
 		//------------------------------------------------------------------------------
 
@@ -311,7 +306,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Returns the security level
 		/// </summary>
 		/// <returns>the security level</returns>
-		IXVERA.System.SecurityLevel GetSecurityLevel();
+		SecurityLevel GetSecurityLevel();
 
 		//------------------------------------------------------------------------------
 
@@ -335,13 +330,13 @@ namespace Ixvera.IFace.Systemconfig
 		/// GetAutoconfigEnvironment gets the currently set environment of ATOM; transaction or ariola
 		/// </summary>
 		/// <returns>the configuration environment</returns>
-		IXVERA.System.AutoconfigEnvironment GetAutoconfigEnvironment();
+		AutoconfigEnvironment GetAutoconfigEnvironment();
 
 		/// <summary>
 		/// sets the currently set AutoconfigEnvironment; transaction or ariola
 		/// </summary>
 		/// <param name="environment">the configuration environment</param>
-		void SetAutoconfigurationEnvironment(IXVERA.System.AutoconfigEnvironment environment);
+		void SetAutoconfigurationEnvironment(AutoconfigEnvironment environment);
 
 		//------------------------------------------------------------------------------
 
@@ -349,7 +344,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// GetBrand gets the currently set brand; ocecanon, ixvera or canon
 		/// </summary>
 		/// <returns>current brand</returns>
-		IXVERA.System.Brand GetBrand();
+		Brand GetBrand();
 
 		//------------------------------------------------------------------------------
 
@@ -357,7 +352,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// SetBrand sets the currently configured brand; ocecanon, ixvera or canon
 		/// </summary>
 		/// <param name="brand">the brand to set</param>
-		void SetBrand(IXVERA.System.Brand brand);
+		void SetBrand(Brand brand);
 
 		//------------------------------------------------------------------------------
 
@@ -464,14 +459,14 @@ namespace Ixvera.IFace.Systemconfig
 		/// Returns the power saving type selected by the customer
 		/// </summary>
 		/// <returns>Power saving type selected by the customer</returns>
-		IXVERA.System.PowersavingDevice GetPowersavingDevice();
+		PowersavingDevice GetPowersavingDevice();
 
 		//------------------------------------------------------------------------------
 		/// <summary>
 		/// Sets the power saving type selected by the customer
 		/// </summary>
 		/// <param name="powersavingDevice">Power saving type selected by the customer</param>
-		void SetPowersavingDevice(IXVERA.System.PowersavingDevice powersavingDevice);
+		void SetPowersavingDevice(PowersavingDevice powersavingDevice);
 
 		//------------------------------------------------------------------------------
 
@@ -479,14 +474,14 @@ namespace Ixvera.IFace.Systemconfig
 		/// Sets the Console Type ("GridView" or "Java" or "Auto" [which means java if connected otherwise gridView])
 		/// </summary>
 		/// <param name="consoleType">Type of Console("gridView","java" or "auto")</param>
-		void SetConsoleType(IXVERA.System.ConsoleType consoleType);
+		void SetConsoleType(ConsoleType consoleType);
 
 		//------------------------------------------------------------------------------
 
 		/// <summary>
 		/// Returns the Type of Console("gridView","java" or "auto" [which means java if connected otherwise gridView])
 		/// </summary>
-		IXVERA.System.ConsoleType GetConsoleType();
+		ConsoleType GetConsoleType();
 
 		//------------------------------------------------------------------------------
 
@@ -494,7 +489,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Sets if the printer sends DDI discovery renewals
 		/// </summary>
 		/// <param name="ddiInfo">Ddi Info</param>
-		void SetDdiInfo(IXVERA.System.DdiInfo ddiInfo);
+		void SetDdiInfo(DdiInfo ddiInfo);
 
 		//------------------------------------------------------------------------------
 
@@ -502,7 +497,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// Gets if the printer sends DDI discovery renewals
 		/// </summary>
 		/// <returns>Ddi Info</returns>
-		IXVERA.System.DdiInfo GetDdiInfo();
+		DdiInfo GetDdiInfo();
 
 		//------------------------------------------------------------------------------
 

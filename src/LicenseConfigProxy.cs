@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TypeErrorCheckException=Ixvera.Proglibs.Ipc2.TypeErrorCheckException;
 using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
 

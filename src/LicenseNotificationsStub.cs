@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Security;
-using Security;
 using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
 

@@ -1,7 +1,6 @@
 using System.IO;
 
 
-using Ixvera.Proglibs.Licenses;
 
 
 using Ixvera.Proglibs.Ipc2;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Ixvera.Proglibs.Ipc2;
-using Ixvera.Proglibs.Ipc2.Builtin;
 using Ixvera.Proglibs.Dus;
 
 

@@ -1,10 +1,6 @@
 using System.IO;
 using Ixvera.Proglibs.Ipc2;
-using Ixvera.IFace.Systemconfig.Abatraits;
-using Ixvera.IFace.Systemconfig.Druntime.Model;
 using Ixvera.IFace.Systemconfig;
-using Ixvera.Proglibs.Ipc2.Context;
-using Ixvera.Common.SystemConfig.Model;
 
 namespace Ixvera.IFace.Systemconfig
 {

@@ -88,7 +88,7 @@ namespace Ixvera.IFace.Systemconfig
         ByteStream byteStream = mConnectionHandler.Allocate(13);
         IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
         ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-        IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.RelRef_PrinterConfig, mConnectionHandler);
+        IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG__REMOVE_REF, mConnectionHandler);
         // The count is read here without taking the lock that IncreaseReferenceCount uses.
         IntMarshaller.Encode(byteStream.Writer, mReferenceCount, mConnectionHandler);
         // The reply carries no data, but the call still waits for it so the release is done
@@ -128,7 +128,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetAvailableModules_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_AVAILABLE_MODULES, mConnectionHandler);
       // Send with true waits for the reply. It yields null when the connection dropped during the
       // call, which the assertion below catches before decoding.
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
@@ -157,7 +157,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetAllModules_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_ALL_MODULES, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -182,7 +182,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetModuleByName_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_MODULE_BY_NAME, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, name, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -208,7 +208,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetModuleByMri_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_MODULE_BY_MRI, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, mri, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -231,7 +231,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetAvailableInputTrays_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_AVAILABLE_INPUT_TRAYS, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -253,7 +253,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetAllInputTrays_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_ALL_INPUT_TRAYS, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -275,7 +275,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetInputTrayByMri_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_INPUT_TRAY_BY_MRI, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, mri, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -297,7 +297,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetAvailableOutputTrays_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_AVAILABLE_OUTPUT_TRAYS, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -323,7 +323,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.HasAvailableOutputTrayByName_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_HAS_AVAILABLE_OUTPUT_TRAY_BY_NAME, mConnectionHandler);
       TrayNamesOptionalMarshaller.Encode(byteStream.Writer, name, mConnectionHandler, mBrokers);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -348,7 +348,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetAvailableOutputTrayByName_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_AVAILABLE_OUTPUT_TRAY_BY_NAME, mConnectionHandler);
       TrayNamesOptionalMarshaller.Encode(byteStream.Writer, name, mConnectionHandler, mBrokers);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -372,7 +372,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetOutputTrayByName_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_OUTPUT_TRAY_BY_NAME, mConnectionHandler);
       TrayNamesOptionalMarshaller.Encode(byteStream.Writer, name, mConnectionHandler, mBrokers);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -394,7 +394,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetAllOutputTrays_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_ALL_OUTPUT_TRAYS, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -415,7 +415,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetErrorBin_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_ERROR_BIN, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -438,7 +438,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetErrorBinForJob_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_ERROR_BIN_FOR_JOB, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, jobDestination, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -460,7 +460,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.IsOfflineStaplerPresent_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_IS_OFFLINE_STAPLER_PRESENT, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -482,7 +482,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetPrinter_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_PRINTER, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -503,7 +503,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetNumberOfToners_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_NUMBER_OF_TONERS, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -524,7 +524,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetBitmapFormat_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_BITMAP_FORMAT, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -545,7 +545,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetBitmapAlignment_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_BITMAP_ALIGNMENT, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -566,7 +566,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetMaxFeedResolution_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_MAX_FEED_RESOLUTION, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -588,7 +588,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetMaxXFeedResolution_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_MAX_X_FEED_RESOLUTION, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -610,7 +610,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetPunchKit_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_PUNCH_KIT, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, puncher, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -636,7 +636,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetPunchKit_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_PUNCH_KIT, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, puncher, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, type, mConnectionHandler);
       // Setters have nothing to decode. There is no null check, and the reply, which may be null
@@ -656,7 +656,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetCcdStatus_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_CCD_STATUS, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -679,7 +679,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetCcdStatus_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_CCD_STATUS, mConnectionHandler);
       BoolMarshaller.Encode(byteStream.Writer, enabled, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -698,7 +698,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetSupportedPrintSize_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_SUPPORTED_PRINT_SIZE, mConnectionHandler);
       PrintingModeMarshaller.Encode(byteStream.Writer, printingMode, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -723,7 +723,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetSupportedBitmapSize_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_SUPPORTED_BITMAP_SIZE, mConnectionHandler);
       PrintingModeMarshaller.Encode(byteStream.Writer, printingMode, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -745,7 +745,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetFillStackToMinLevel_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_FILL_STACK_TO_MIN_LEVEL, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -767,7 +767,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetFillStackToMinLevel_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_FILL_STACK_TO_MIN_LEVEL, mConnectionHandler);
       BoolMarshaller.Encode(byteStream.Writer, enabled, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -784,7 +784,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetExternalFinisherName_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_EXTERNAL_FINISHER_NAME, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -806,7 +806,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetExternalFinisherName_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_EXTERNAL_FINISHER_NAME, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, name, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -823,7 +823,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetExternalFinisherType_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_EXTERNAL_FINISHER_TYPE, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -846,7 +846,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetExternalFinisherType_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_EXTERNAL_FINISHER_TYPE, mConnectionHandler);
       ExternalFinisherTypeMarshaller.Encode(byteStream.Writer, name, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -864,7 +864,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetExternalSheetFinisherName_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_EXTERNAL_SHEET_FINISHER_NAME, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -886,7 +886,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetExternalSheetFinisherName_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_EXTERNAL_SHEET_FINISHER_NAME, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, name, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -903,7 +903,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetExternalSheetFinisherType_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_EXTERNAL_SHEET_FINISHER_TYPE, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -926,7 +926,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetExternalSheetFinisherType_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_EXTERNAL_SHEET_FINISHER_TYPE, mConnectionHandler);
       ExternalSheetFinisherTypeMarshaller.Encode(byteStream.Writer, name, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -944,7 +944,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetSupportedPrintResolutions_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_SUPPORTED_PRINT_RESOLUTIONS, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -968,7 +968,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetSpiralCleanerWarningThreshold_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_SPIRAL_CLEANER_WARNING_THRESHOLD, mConnectionHandler);
       IntMarshaller.Encode(byteStream.Writer, warningThreshold, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -985,7 +985,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetSpiralCleanerWarningThreshold_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_SPIRAL_CLEANER_WARNING_THRESHOLD, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1007,7 +1007,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetColorGripPresent_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_COLOR_GRIP_PRESENT, mConnectionHandler);
       BoolMarshaller.Encode(byteStream.Writer, present, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -1024,7 +1024,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetColorGripPresent_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_COLOR_GRIP_PRESENT, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1046,7 +1046,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetMicrPresent_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_MICR_PRESENT, mConnectionHandler);
       BoolMarshaller.Encode(byteStream.Writer, present, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -1063,7 +1063,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetMicrPresent_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_MICR_PRESENT, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1085,7 +1085,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetEngineGenerationType_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_ENGINE_GENERATION_TYPE, mConnectionHandler);
       EngineGenerationMarshaller.Encode(byteStream.Writer, generation, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -1102,7 +1102,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetEngineGenerationType_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_ENGINE_GENERATION_TYPE, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1123,7 +1123,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.IsDuplexTabPrintingSupported_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_IS_DUPLEX_TAB_PRINTING_SUPPORTED, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1144,7 +1144,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.HasHardPowerSwitch_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_HAS_HARD_POWER_SWITCH, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1165,7 +1165,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetExternalFinisherRecoveryStrategy_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_EXTERNAL_FINISHER_RECOVERY_STRATEGY, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1188,7 +1188,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetExternalFinisherRecoveryStrategy_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_EXTERNAL_FINISHER_RECOVERY_STRATEGY, mConnectionHandler);
       RecoveryStrategyMarshaller.Encode(byteStream.Writer, preferredValue, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -1205,7 +1205,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetExternalSheetFinisherRecoveryStrategy_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_EXTERNAL_SHEET_FINISHER_RECOVERY_STRATEGY, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1227,7 +1227,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetExternalSheetFinisherRecoveryStrategy_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_EXTERNAL_SHEET_FINISHER_RECOVERY_STRATEGY, mConnectionHandler);
       RecoveryStrategyMarshaller.Encode(byteStream.Writer, preferredValue, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -1246,7 +1246,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetVersion_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_VERSION, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       // This method has only out parameters, so a null reply must stop it before any decoding. The
       // out values are not assigned when the reply is missing.
@@ -1280,7 +1280,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetVersion_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_VERSION, mConnectionHandler);
       IntMarshaller.Encode(byteStream.Writer, versionNumber, mConnectionHandler);
       IntMarshaller.Encode(byteStream.Writer, releaseNumber, mConnectionHandler);
       IntMarshaller.Encode(byteStream.Writer, levelNumber, mConnectionHandler);
@@ -1300,7 +1300,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetAvailableWasteBins_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_AVAILABLE_WASTE_BINS, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1322,7 +1322,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetWasteBinByName_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_WASTE_BIN_BY_NAME, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, name, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -1345,7 +1345,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetWasteBinByMri_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_WASTE_BIN_BY_MRI, mConnectionHandler);
       StringMarshaller.Encode(byteStream.Writer, mri, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
@@ -1368,7 +1368,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetMaxTonerCoverage_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_MAX_TONER_COVERAGE, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1389,7 +1389,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetSmoothingTargetText_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_SMOOTHING_TARGET_TEXT, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1410,7 +1410,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetPrintSharpness_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_PRINT_SHARPNESS, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1431,7 +1431,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetThinLineControl_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_THIN_LINE_CONTROL, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1452,7 +1452,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetImageCompression_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_IMAGE_COMPRESSION, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1474,7 +1474,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetSizesForMediaRegistration_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_SIZES_FOR_MEDIA_REGISTRATION, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1496,7 +1496,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetLongSheetSupportEnabled_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_LONG_SHEET_SUPPORT_ENABLED, mConnectionHandler);
       BoolMarshaller.Encode(byteStream.Writer, enabled, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -1513,7 +1513,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetZflsoMinZSize_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_ZFLSO_MIN_Z_SIZE, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1534,7 +1534,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetExpandedMediaCapabilityModeEnabled_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_EXPANDED_MEDIA_CAPABILITY_MODE_ENABLED, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1556,7 +1556,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.SetExpandedMediaCapabilityModeEnabled_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_EXPANDED_MEDIA_CAPABILITY_MODE_ENABLED, mConnectionHandler);
       BoolMarshaller.Encode(byteStream.Writer, enabled, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
@@ -1573,7 +1573,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetSupportedPrintModes_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_SUPPORTED_PRINT_MODES, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,
@@ -1594,7 +1594,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(byteStream.Writer, (int)Ixvera.IFace.Systemconfig.MethodNumbers.GetTolerance_PrinterConfig, mConnectionHandler);
+      IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_GET_TOLERANCE, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       Dus.Assert(
         returnValue != null,

@@ -1,6 +1,5 @@
 using System;
 using System.Security;
-using Security;
 using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
 

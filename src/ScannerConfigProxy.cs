@@ -1,7 +1,6 @@
 using System;
 using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
-using Ixvera.Proglibs.Licenses;
 
 namespace Ixvera.IFace.Systemconfig
 {

@@ -1,6 +1,5 @@
 using System;
 using Ixvera.Proglibs.Ipc2;
-using Ixvera.Proglibs.Licenses; // in case someone uses a license module parameter
 using Ixvera.Proglibs.Dus;
 
 namespace Ixvera.IFace.Systemconfig

@@ -1,5 +1,4 @@
 using Ixvera.Proglibs.Ipc2;
-using Ixvera.Proglibs.Licenses; // in case someone uses a license module parameter
 using Ixvera.Proglibs.Dus;
 
 namespace Ixvera.IFace.Systemconfig
