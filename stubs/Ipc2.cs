@@ -59,7 +59,8 @@ namespace Ixvera.Proglibs.Ipc2
         }
 
         private readonly TcpClient mClient;
-        private readonly Stream mStream;
+        private readonly BinaryWriter mWriter;
+        private readonly BinaryReader mReader;
         private readonly List<string> mModules;
         private readonly object mWriteLock = new object();
         private readonly Dictionary<int, Pending> mPending = new Dictionary<int, Pending>();
@@ -75,7 +76,8 @@ namespace Ixvera.Proglibs.Ipc2
         {
             mClient = client;
             mClient.NoDelay = true;
-            mStream = client.GetStream();
+            mWriter = new BinaryWriter(client.GetStream());
+            mReader = new BinaryReader(client.GetStream());
             IsServer = isServer;
             mModules = modules;
         }
@@ -205,16 +207,15 @@ namespace Ixvera.Proglibs.Ipc2
             {
                 lock (mWriteLock)
                 {
-                    var writer = new BinaryWriter(mStream);
-                    writer.Write(length + 5);
-                    writer.Write(kind);
-                    writer.Write(callId);
-                    writer.Write(data, 0, length);
-                    writer.Flush();
+                    mWriter.Write(length + 5);
+                    mWriter.Write(kind);
+                    mWriter.Write(callId);
+                    mWriter.Write(data, 0, length);
+                    mWriter.Flush();
                 }
                 return true;
             }
-            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
             {
                 return false;
             }
@@ -224,13 +225,12 @@ namespace Ixvera.Proglibs.Ipc2
         {
             try
             {
-                var reader = new BinaryReader(mStream);
                 while (true)
                 {
-                    int length = reader.ReadInt32();
-                    byte kind = reader.ReadByte();
-                    int callId = reader.ReadInt32();
-                    byte[] data = reader.ReadBytes(length - 5);
+                    int length = mReader.ReadInt32();
+                    byte kind = mReader.ReadByte();
+                    int callId = mReader.ReadInt32();
+                    byte[] data = mReader.ReadBytes(length - 5);
                     if (data.Length != length - 5)
                     {
                         break;
@@ -253,7 +253,7 @@ namespace Ixvera.Proglibs.Ipc2
                     pending.Done.Set();
                 }
             }
-            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
             {
             }
             Close();
@@ -332,7 +332,7 @@ namespace Ixvera.Proglibs.Ipc2
                         }
                     }
                 }
-                catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+                catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is InvalidOperationException)
                 {
                 }
             }) { IsBackground = true, Name = "Ipc2 listener " + moduleName }.Start();
