@@ -20,8 +20,9 @@ namespace Ixvera.IFace.Systemconfig.Tests
                 };
                 for (int i = 0; i < clients.Length; i++)
                 {
-                    new Values(i).Same(Fake.Of(server).Returns[typeof(IServerSession)] = Fake.Of<IServerSession>(),
-                        clients[i].RegisterClient("client " + i), typeof(IServerSession));
+                    var session = Fake.Of<IServerSession>();
+                    Fake.Of(server).Returns[typeof(IServerSession)] = session;
+                    new Values(i).Same(session, clients[i].RegisterClient("client " + i), typeof(IServerSession));
                     Assert.Equal("client " + i, Fake.Of(server).Calls[i].Args[0]);
                     SystemConfigConnector.Disconnect(clients[i]);
                 }

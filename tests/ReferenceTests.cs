@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Ixvera.Proglibs.Ipc2;
 using Xunit;
 
@@ -58,6 +59,26 @@ namespace Ixvera.IFace.Systemconfig.Tests
             HandedOutTwiceThenReleased(session.GetPocConfiguration);
             HandedOutTwiceThenReleased(session.UpdateEngineConfiguration);
             HandedOutTwiceThenReleased(() => connection.Client.RegisterClient("session"));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static int StubIdOfAProxyLeftToTheFinalizer(IServerSession session)
+        {
+            session.GetPrinterConfiguration();
+            return ((IProxy)session.GetPrinterConfiguration()).StubId;
+        }
+
+        [Fact]
+        public void TheFinalizerReleasesAProxyNobodyReleased()
+        {
+            using var connection = new Connection();
+            connection.Serve<IPrinterConfig>();
+            int stubId = StubIdOfAProxyLeftToTheFinalizer(connection.Session);
+
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            Assert.NotEqual(stubId, ((IProxy)connection.Session.GetPrinterConfiguration()).StubId);
         }
 
         [Fact]
