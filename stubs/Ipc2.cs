@@ -296,14 +296,15 @@ namespace Ixvera.Proglibs.Ipc2
     {
         private TcpListener mListener;
         private readonly List<ConnectionHandler> mServed = new List<ConnectionHandler>();
-        private string mProtocolChksum;
 
         private static int Port =>
             int.TryParse(Environment.GetEnvironmentVariable("IXVERA_IPC2_PORT"), out var port) ? port : 47100;
 
+        /// <summary>
+        /// Only the server sets a checksum and clients send none, so this stand-in checks nothing.
+        /// </summary>
         protected void SetProtocolChksum(string chksum)
         {
-            mProtocolChksum = chksum;
         }
 
         /// <summary>
