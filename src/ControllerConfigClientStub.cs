@@ -62,6 +62,7 @@ namespace Ixvera.IFace.Systemconfig
                     }
                     break;
                 default:
+                    ch.Free(data);
                     Dus.Fatal("Unsupported method: " + messageIdRaw);
                     break;
             }

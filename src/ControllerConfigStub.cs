@@ -1247,9 +1247,10 @@ namespace Ixvera.IFace.Systemconfig
                     break;
                 }
                 // An unknown method id is reported as fatal. In this path the request buffer is
-                // not freed and outData stays null, so Receive returns null if Fatal returns.
+                // freed and outData stays null, so Receive returns null if Fatal returns.
                 default:
                 {
+                    ch.Free(data);
                     Ixvera.Proglibs.Dus.Dus.Fatal("Unsupported method: " + methodId);
                     break;
                 }

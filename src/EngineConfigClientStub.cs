@@ -101,6 +101,7 @@ namespace Ixvera.IFace.Systemconfig
                     Instance.ExternalSheetFinisherRecoveryStrategyChanged();
                     break;
                 default:
+                    ch.Free(data);
                     Dus.Fatal("Unsupported method: " + messageIdRaw);
                     break;
             }

@@ -88,6 +88,7 @@ namespace Ixvera.IFace.Systemconfig
                     {
                         // An unknown function id is fatal, so both sides must share the same
                         // FunctionID values.
+                        ch.Free( data );
                         Ixvera.Proglibs.Dus.Dus.Fatal( "Unsupported method: " + methodId );
                     }
                     break;

@@ -470,6 +470,7 @@ namespace Ixvera.IFace.Systemconfig
 
         default:
           // The response stays null here, so an unknown function gets no reply.
+          ch.Free(data);
           Dus.Fatal("Unsupported method: " + baseFunctionId);
           break;
       }

@@ -946,6 +946,7 @@ namespace Ixvera.IFace.Systemconfig
                 // Unknown method ids are reported through Dus.Fatal with the numeric id. If
                 // execution continues past it, result is still null when it is returned.
                 default:
+                    ch.Free(data);
                     Dus.Fatal($"Unsupported method: {methodId}");
                     break;
             }

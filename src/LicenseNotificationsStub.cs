@@ -73,6 +73,7 @@ namespace Ixvera.IFace.Systemconfig
                     break;
                 default:
                     // An unknown function id is fatal, and toReturn stays null.
+                    ch.Free(data);
                     Dus.Fatal("Unsupported method: " + messageIdRaw);
                     break;
             }

@@ -340,6 +340,7 @@ namespace Ixvera.IFace.Systemconfig
             // An unknown id means client and server disagree on the interface. It is reported
             // through Fatal, and answer stays null.
             default:
+                ch.Free(data);
                 Ixvera.Proglibs.Dus.Dus.Fatal("Unsupported method: " + functionId);
                 break;
             }

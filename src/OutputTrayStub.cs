@@ -308,6 +308,7 @@ namespace Ixvera.IFace.Systemconfig
         // An unknown method id is fatal rather than ignored, because the caller would otherwise
         // wait for a reply whose layout neither side knows.
         default:
+          ch.Free(data);
           Dus.Fatal(string.Concat("Unsupported method: ", methodId));
           break;
       }

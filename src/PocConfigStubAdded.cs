@@ -79,6 +79,7 @@ namespace Ixvera.IFace.Systemconfig
                     {
                         // An unknown function id is fatal rather than answered, so proxy and stub
                         // must agree on the FunctionID values.
+                        ch.Free( data );
                         Ixvera.Proglibs.Dus.Dus.Fatal( "Unsupported method: " + methodId );
                     }
                     break;

@@ -734,6 +734,7 @@ namespace Ixvera.IFace.Systemconfig {
                 // An id that matches no case is reported through Dus.Fatal together with its raw
                 // integer value. Any code that runs after that call returns a null reply.
                 default:
+                    ch.Free(data);
                     Dus.Fatal("Unsupported method: " + decodedFunctionId, "DUS", @"C:\agent01\_work\5\b\Release_x64\interfaces\InterMediates\systemconfig.ifcodegen\generated\cs2\systemconfig\csharp2\src\PrinterConfigStub.cs", 1277, "Receive");
                     break;
             }

@@ -105,6 +105,7 @@ namespace Ixvera.IFace.Systemconfig
         }
         // An unknown id is fatal because no reply layout could match what the caller expects.
         default:
+          ch.Free(data);
           Dus.Fatal(string.Concat("Unsupported method: ", methodId));
           break;
       }

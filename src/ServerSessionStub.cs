@@ -178,6 +178,7 @@ namespace Ixvera.IFace.Systemconfig
                 {
                     // An unknown function id means the two sides disagree on the protocol, which
                     // is treated as fatal instead of being answered.
+                    ch.Free(data);
                     Dus.Fatal("Unsupported method: " + functionIdInt);
                     break;
                 }

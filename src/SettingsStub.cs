@@ -112,6 +112,7 @@ namespace Ixvera.IFace.Systemconfig
                     }
                 // Method ids that this stub does not handle are fatal.
                 default:
+                    ch.Free(data);
                     Dus.Fatal("Unsupported method: " + methodId);
                     break;
             }

@@ -75,6 +75,7 @@ namespace Ixvera.IFace.Systemconfig
                     break;
                 default:
                     // An unknown function id is fatal, leaving toReturn null.
+                    ch.Free(data);
                     Dus.Fatal("Unsupported method: " + messageIdRaw);
                     break;
             }

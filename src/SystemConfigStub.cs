@@ -95,6 +95,7 @@ ServerSessionMarshaller.Encode(specialResult.Writer, returnValue, ch, mBrokers);
                 default:
                     // An unknown function id is fatal instead of being ignored, since the rest of
                     // the message cannot be parsed.
+                    ch.Free(data);
                     Ixvera.Proglibs.Dus.Dus.Fatal(string.Format("Unsupported method: {0}", function));
                     break;
             }

@@ -128,6 +128,7 @@ namespace Ixvera.IFace.Systemconfig
                     }
                 // Ids that this stub does not handle are fatal, not ignored.
                 default:
+                    ch.Free(data);
                     Dus.Fatal("Unsupported method: " + methodId);
                     break;
             }
