@@ -80,7 +80,7 @@ namespace Ixvera.IFace.Systemconfig
         var bytstr = mConnectionHandler.Allocate(13);
         IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
         ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-        IntMarshaller.Encode(bytstr.Writer, 163, mConnectionHandler);
+        IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG__REMOVE_REF, mConnectionHandler);
         // Sends the full count, not 1. If IncreaseReferenceCount was called twice, this sends 3.
         IntMarshaller.Encode(bytstr.Writer, mReferenceCount, mConnectionHandler);
         // The reply carries no data. It is only freed.
@@ -109,9 +109,8 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      // Each method writes its own fixed number in this slot, running from 164 upward; 163 is used
-      // by ReleaseReferences. Two methods must never share a number.
-      IntMarshaller.Encode(bytstr.Writer, 164, mConnectionHandler);
+      // Each method writes its own FunctionID in this slot. Two methods must never share one.
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_FAMILY_TYPE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       // A null reply means the connection dropped. A getter has nothing to decode then, so this is
       // treated as a hard failure instead of returning a default.
@@ -130,7 +129,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 165, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_PRODUCT_NAME, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetProductName' has a return value or out params!");
       var productName = ProductNameMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -150,7 +149,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 166, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_PRODUCT_NAME, mConnectionHandler);
       ProductNameMarshaller.Encode(bytstr.Writer, productName, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       // No null check here, unlike the getters, because nothing is read from the reply.
@@ -163,7 +162,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 167, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_CONFIG_TYPE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetConfigType' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -177,7 +176,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 168, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_CONFIG_TYPE, mConnectionHandler);
       StringMarshaller.Encode(bytstr.Writer, configType, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -189,7 +188,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 169, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_IS_IN_R_AND_D_MODE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.IsInRAndDMode' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -206,7 +205,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 170, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_M_AND_L_MODE, mConnectionHandler);
       BoolMarshaller.Encode(bytstr.Writer, inMode, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -222,7 +221,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 171, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_NETWORK_INITIALIZATION_DONE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
       GC.KeepAlive(this);
@@ -233,7 +232,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 172, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_PRODUCT_PRESENTATION_NAME, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetProductPresentationName' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -247,7 +246,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 173, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_PRODUCT_PRESENTATION_NAME_EXTERNAL_INTERFACE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetProductPresentationNameExternalInterface' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -261,7 +260,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 174, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_VENDOR_PRESENTATION_NAME, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetVendorPresentationName' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -275,7 +274,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 175, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_SERIAL_NUMBER, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetSerialNumber' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -289,7 +288,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 176, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_SERIAL_NUMBER, mConnectionHandler);
       StringMarshaller.Encode(bytstr.Writer, serialNumber, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -304,7 +303,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 177, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_SERIALNUMBER_IN_DIGITS, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetSerialnumberInDigits' has a return value or out params!");
       var val = IntMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -318,7 +317,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 178, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_CONTROLLER_SERIAL_NUMBER, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetControllerSerialNumber' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -332,7 +331,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 179, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_CONTROLLER_SERIAL_NUMBER, mConnectionHandler);
       StringMarshaller.Encode(bytstr.Writer, serialNumber, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -344,7 +343,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 180, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_IS_DEVICE_SIMULATOR, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetIsDeviceSimulator' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -358,7 +357,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 181, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_IS_DEVICE_SIMULATOR, mConnectionHandler);
       BoolMarshaller.Encode(bytstr.Writer, isDeviceSimulatorr, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -370,7 +369,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 182, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_IS_UPGRADING_ALLOWED, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.IsUpgradingAllowed' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -384,7 +383,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 183, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_UPGRADING_ALLOWED, mConnectionHandler);
       BoolMarshaller.Encode(bytstr.Writer, allowed, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -400,7 +399,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 184, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_VERSION, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetVersion' has a return value or out params!");
       versionNumber = IntMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -420,7 +419,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 185, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_CONTROLLER_VERSION, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetControllerVersion' has a return value or out params!");
       versionNumber = IntMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -436,7 +435,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 186, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_PRINTER_LOCATION, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetPrinterLocation' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -450,7 +449,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 187, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_PRINTER_LOCATION, mConnectionHandler);
       StringMarshaller.Encode(bytstr.Writer, location, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -461,7 +460,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 188, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_KEYOP_PHONE_NUMBER, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetKeyopPhoneNumber' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -475,7 +474,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 189, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_KEYOP_PHONE_NUMBER, mConnectionHandler);
       StringMarshaller.Encode(bytstr.Writer, phoneNumber, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -487,7 +486,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 190, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_LOCAL_SUPPORT_PHONE_NUMBER, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetLocalSupportPhoneNumber' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -501,7 +500,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 191, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_LOCAL_SUPPORT_PHONE_NUMBER, mConnectionHandler);
       StringMarshaller.Encode(bytstr.Writer, phoneNumber, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -513,7 +512,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 192, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_SYSTEM_ADMIN_PHONE_NUMBER, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetSystemAdminPhoneNumber' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -527,7 +526,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 193, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_SYSTEM_ADMIN_PHONE_NUMBER, mConnectionHandler);
       StringMarshaller.Encode(bytstr.Writer, phoneNumber, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -539,7 +538,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 194, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_CONTINENT, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetContinent' has a return value or out params!");
       var continent = ContinentMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -553,7 +552,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 195, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_CONTINENT, mConnectionHandler);
       ContinentMarshaller.Encode(bytstr.Writer, continent, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -565,7 +564,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 196, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_SYSTEM_LANGUAGE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetSystemLanguage' has a return value or out params!");
       var language = LanguageMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -579,7 +578,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 197, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_SYSTEM_LANGUAGE, mConnectionHandler);
       LanguageMarshaller.Encode(bytstr.Writer, language, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -591,7 +590,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 198, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_MEASUREMENT_UNIT, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetMeasurementUnit' has a return value or out params!");
       var measurementUnit = MeasurementUnitMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -605,7 +604,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 199, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_MEASUREMENT_UNIT, mConnectionHandler);
       MeasurementUnitMarshaller.Encode(bytstr.Writer, measurementUnit, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -617,7 +616,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 200, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_SECURITY_LEVEL, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetSecurityLevel' has a return value or out params!");
       var val = SecurityLevelMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -632,7 +631,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 201, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_AUTOCONFIGURATION_NEEDED, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetAutoconfigurationNeeded' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -646,7 +645,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 202, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_AUTOCONFIGURATION_NEEDED, mConnectionHandler);
       BoolMarshaller.Encode(bytstr.Writer, configurationNeeded, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -658,7 +657,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 203, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_AUTOCONFIG_ENVIRONMENT, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetAutoconfigEnvironment' has a return value or out params!");
       var autoConfigEnv = AutoconfigEnvironmentMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -672,7 +671,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 204, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_AUTOCONFIGURATION_ENVIRONMENT, mConnectionHandler);
       AutoconfigEnvironmentMarshaller.Encode(bytstr.Writer, environment, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -684,7 +683,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 205, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_BRAND, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetBrand' has a return value or out params!");
       var brand = BrandMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -698,7 +697,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 206, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_BRAND, mConnectionHandler);
       BrandMarshaller.Encode(bytstr.Writer, brand, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -710,7 +709,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 207, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_IS_FIRST_BOOT_AFTER_UPGRADE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.IsFirstBootAfterUpgrade' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -724,7 +723,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 208, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_FIRST_BOOT, mConnectionHandler);
       BoolMarshaller.Encode(bytstr.Writer, on, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -736,7 +735,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 209, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_IS_EDIT_ADVANCED_MEDIA_ADJUSTMENTS_ALLOWED, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.IsEditAdvancedMediaAdjustmentsAllowed' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -750,7 +749,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 210, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_EDIT_ADVANCED_MEDIA_ADJUSTMENTS_ALLOWED, mConnectionHandler);
       BoolMarshaller.Encode(bytstr.Writer, getEditAdvancedMediaAdjustmentsAllowed, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -762,7 +761,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 211, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_COUNT_DUPLEX_AS_SIMPLEX, mConnectionHandler);
       BoolMarshaller.Encode(bytstr.Writer, duplexAsSimplex, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -774,7 +773,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 212, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_COUNT_DUPLEX_AS_SIMPLEX, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetCountDuplexAsSimplex' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -788,7 +787,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 213, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_COUNT_LARGE_AS_MEDIUM, mConnectionHandler);
       BoolMarshaller.Encode(bytstr.Writer, largeAsMedium, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -800,7 +799,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 214, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_COUNT_LARGE_AS_MEDIUM, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetCountLargeAsMedium' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -818,7 +817,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 215, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_ENABLED_MODIFICATION, mConnectionHandler);
       BstModificationMarshaller.Encode(bytstr.Writer, enabledModification, mConnectionHandler, mBrokers);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -834,7 +833,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 216, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_ENABLED_MODIFICATION, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetEnabledModification' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -851,7 +850,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 217, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_SNMP_READ_COMMUNITY, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetSnmpReadCommunity' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -865,7 +864,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 218, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_HAS_DEEP_SLEEP_CAPABILITY, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.HasDeepSleepCapability' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -879,7 +878,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 219, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_HAS_AUTO_ON_CAPABILITY, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.HasAutoOnCapability' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -893,7 +892,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 220, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_POWERSAVING_DEVICE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetPowersavingDevice' has a return value or out params!");
       var powersavingDevice = PowersavingDeviceMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -907,7 +906,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 221, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_POWERSAVING_DEVICE, mConnectionHandler);
       PowersavingDeviceMarshaller.Encode(bytstr.Writer, powersavingDevice, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -919,7 +918,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 222, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_CONSOLE_TYPE, mConnectionHandler);
       ConsoleTypeMarshaller.Encode(bytstr.Writer, consoleType, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -931,7 +930,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 223, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_CONSOLE_TYPE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetConsoleType' has a return value or out params!");
       var consoleType = ConsoleTypeMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -948,7 +947,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 224, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_DDI_INFO, mConnectionHandler);
       DdiInfoMarshaller.Encode(bytstr.Writer, ddiInfo, mConnectionHandler, mBrokers);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -960,7 +959,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 225, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_DDI_INFO, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetDdiInfo' has a return value or out params!");
       var ddiInfo = DdiInfoMarshaller.Decode(returnbytstr.Reader, mConnectionHandler, mBrokers);
@@ -974,7 +973,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 226, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_IS_VOLUMEPAC_ACTIVE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.IsVolumepacActive' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -988,7 +987,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 227, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_VERIFY_VOLUMEPAC, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.VerifyVolumepac' has a return value or out params!");
       var val = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -1006,7 +1005,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 228, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_VOLUMEPAC_ACTIVE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
       GC.KeepAlive(this);
@@ -1017,7 +1016,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 229, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_CONTACT_PERSON_FOR_SERVICE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetContactPersonForService' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -1031,7 +1030,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 230, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_CONTACT_PERSON_FOR_SERVICE, mConnectionHandler);
       StringMarshaller.Encode(bytstr.Writer, contactPersonForService, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -1043,7 +1042,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 231, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_CONTACT_WEBSITE_FOR_SERVICE, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetContactWebsiteForService' has a return value or out params!");
       var val = StringMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -1057,7 +1056,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 232, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_CONTACT_WEBSITE_FOR_SERVICE, mConnectionHandler);
       StringMarshaller.Encode(bytstr.Writer, contactWebsiteForService, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
@@ -1069,7 +1068,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 233, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_RUNNING_DAYS, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetRunningDays' has a return value or out params!");
       var val = IntMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -1086,7 +1085,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 234, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_GET_SELF_DESTRUCT_INFO, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       Dus.Assert(returnbytstr != null,"The connection was lost unexpectedly during method call but 'ControllerConfig.GetSelfDestructInfo' has a return value or out params!");
       enabled = BoolMarshaller.Decode(returnbytstr.Reader, mConnectionHandler);
@@ -1104,7 +1103,7 @@ namespace Ixvera.IFace.Systemconfig
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
-      IntMarshaller.Encode(bytstr.Writer, 235, mConnectionHandler);
+      IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_REGISTER_RUNNING_DAYS_OBSERVER, mConnectionHandler);
       RunningDaysNotificationsMarshaller.Encode(bytstr.Writer, observer, mConnectionHandler, mBrokers);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);

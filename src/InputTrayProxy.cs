@@ -78,20 +78,18 @@ namespace Ixvera.IFace.Systemconfig
 
 			if (mConnectionHandler.IsConnected)
 			{
-				#region copyCode_in
 				// The release request is 13 bytes: stub id (4), module id (1), function number (4)
 				// and reference count (4). Changing the header or adding a field means changing
 				// this size too.
 				var byteStream_in = mConnectionHandler.Allocate(13);
 				Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 				Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-				Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 110, mConnectionHandler);
+				Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY__REMOVE_REF, mConnectionHandler);
 				// The whole count goes in one message, so the service can drop every reference
 				// this proxy has gathered at once instead of one call per reference.
 				Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, mReferenceCount, mConnectionHandler);
 				var byteStream_out = mConnectionHandler.Send(byteStream_in, true);
 				mConnectionHandler.Free(byteStream_out);
-				#endregion
 			}
 
 			// The proxy is unregistered locally even when the connection is gone, so the handler
@@ -121,9 +119,8 @@ namespace Ixvera.IFace.Systemconfig
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
 			// The function number selects the remote method and must match the service's
-			// numbering. This class uses 110 for release and 111 to 131 for the queries, in
-			// declaration order.
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 111, mConnectionHandler);
+			// numbering.
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_NAME, mConnectionHandler);
 
 			// Passing true makes the call wait for the reply. A null reply means the connection
 			// dropped while the call was in progress.
@@ -152,7 +149,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 112, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_PS_NAME, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetPsName' has a return value or out params!");
@@ -173,7 +170,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 113, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_JDF_NAME, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetJdfName' has a return value or out params!");
@@ -194,7 +191,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 114, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_PRESENTATION_NAME, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetPresentationName' has a return value or out params!");
@@ -215,7 +212,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 115, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_TRAY_NUMBER, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetTrayNumber' has a return value or out params!");
@@ -236,7 +233,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 116, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_TRAY_PRESENTATION_NUMBER, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetTrayPresentationNumber' has a return value or out params!");
@@ -257,7 +254,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 117, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_MRI, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetMri' has a return value or out params!");
@@ -278,7 +275,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 118, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_MODULE, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetModule' has a return value or out params!");
@@ -301,7 +298,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 119, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_MAX_SHEETS, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetMaxSheets' has a return value or out params!");
@@ -322,7 +319,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 120, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_SUPPORTED_SHEET_DIMENSIONS, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetSupportedSheetDimensions' has a return value or out params!");
@@ -348,7 +345,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 121, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_IS_ALWAYS_OPEN_TRAY, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.IsAlwaysOpenTray' has a return value or out params!");
@@ -369,7 +366,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 122, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_IS_INSERT_TRAY, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.IsInsertTray' has a return value or out params!");
@@ -390,7 +387,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 123, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_IS_DUO_TRAY, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.IsDuoTray' has a return value or out params!");
@@ -411,7 +408,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 124, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_SUPPORTED_PAPER_WEIGHTS, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetSupportedPaperWeights' has a return value or out params!");
@@ -434,7 +431,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 125, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_SUPPORTED_INPUTS, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetSupportedInputs' has a return value or out params!");
@@ -457,7 +454,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 126, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_IS_PRESENT, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.IsPresent' has a return value or out params!");
@@ -478,7 +475,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 127, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_IS_ENABLED, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.IsEnabled' has a return value or out params!");
@@ -499,7 +496,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 128, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_HAS_HEIGHT_SENSOR, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.HasHeightSensor' has a return value or out params!");
@@ -520,7 +517,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 129, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_HAS_EMPTY_SENSOR, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.HasEmptySensor' has a return value or out params!");
@@ -541,7 +538,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 130, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_CAN_BE_OPENED_VIA_SOFTWARE, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.CanBeOpenedViaSoftware' has a return value or out params!");
@@ -562,7 +559,7 @@ namespace Ixvera.IFace.Systemconfig
 			var byteStream_in = mConnectionHandler.Allocate(inSize);
 			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, StubId, mConnectionHandler);
 			Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream_in.Writer, mModuleId, mConnectionHandler);
-			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, 131, mConnectionHandler);
+			Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream_in.Writer, (int)FunctionID.INPUTTRAY_GET_MEDIA_CAPABILITIES, mConnectionHandler);
 
 			var byteStream_out = mConnectionHandler.Send(byteStream_in, /* expectResult */ true);
 			Ixvera.Proglibs.Dus.Dus.Assert(byteStream_out != null, "The connection was lost unexpectedly during method call but 'InputTray.GetMediaCapabilities' has a return value or out params!");

@@ -11,9 +11,9 @@ namespace Ixvera.IFace.Systemconfig
 {
 	/// <summary>
 	/// Client proxy for a remote Module object. Every call writes the same header (StubId, then the
-	/// module id byte, then a method hash), sends it with Send(..., true), decodes any result from
+	/// module id byte, then a function id), sends it with Send(..., true), decodes any result from
 	/// the returned stream and then frees that stream. The remote side selects the target object by
-	/// StubId and the function by the hash.
+	/// StubId and the function by the function id.
 	/// </summary>
 	internal class ModuleProxy : IModule, IProxy
 	{
@@ -91,12 +91,12 @@ namespace Ixvera.IFace.Systemconfig
 			if ( mConnectionHandler.IsConnected )
 			{
 				// 13 bytes is the 9-byte header (4 for StubId, 1 for the module id, 4 for the
-				// hash) plus 4 bytes for the reference count.
+				// function id) plus 4 bytes for the reference count.
 				ByteStream byteStream = mConnectionHandler.Allocate( 13 );
 				IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 				ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-				// Method hash. Identifies the function to call.
-				IntMarshaller.Encode( byteStream.Writer, 86, mConnectionHandler );
+				// Function id. Identifies the function to call.
+				IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE__REMOVE_REF, mConnectionHandler );
 				// Sends the accumulated count, not 1, so every IncreaseReferenceCount is matched
 				// on the remote side.
 				IntMarshaller.Encode( byteStream.Writer, mReferenceCount, mConnectionHandler );
@@ -136,15 +136,15 @@ namespace Ixvera.IFace.Systemconfig
 		public ModuleType GetModuleType() 
 		{
     		// 9 bytes cover the header: the 4-byte StubId, the 1-byte module id and the 4-byte
-    		// method hash. Calls with no arguments need nothing more.
+    		// function id. Calls with no arguments need nothing more.
     		int msgLength = 9;
 
 
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 87, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_MODULE_TYPE, mConnectionHandler );
 			// Blocks until the reply arrives. A null result means the connection dropped during
 			// the call.
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
@@ -174,8 +174,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 88, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_MODULE_NAME, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetModuleName' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 112, "GetModuleName" );
@@ -196,8 +196,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 89, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_PRESENTATION_NAME, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetPresentationName' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 131, "GetPresentationName" );
@@ -218,8 +218,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 90, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_SHORT_PRESENTATION_NAME, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetShortPresentationName' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 150, "GetShortPresentationName" );
@@ -232,7 +232,7 @@ namespace Ixvera.IFace.Systemconfig
 
 
 		/// <summary>
-		/// Same call pattern, using method hash 91.
+		/// Same call pattern.
 		/// </summary>
 		public string GetMri() 
 		{
@@ -242,8 +242,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 91, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_MRI, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetMri' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 169, "GetMri" );
@@ -263,8 +263,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 92, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_MODULE_POSITION, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetModulePosition' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 188, "GetModulePosition" );
@@ -287,8 +287,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 93, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_REFERENCE_MODULE, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetReferenceModule' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 207, "GetReferenceModule" );
@@ -312,8 +312,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 94, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_INPUT_TRAYS, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetInputTrays' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 226, "GetInputTrays" );
@@ -334,8 +334,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 95, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_OUTPUT_TRAYS, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetOutputTrays' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 245, "GetOutputTrays" );
@@ -346,7 +346,7 @@ namespace Ixvera.IFace.Systemconfig
 			return cSharpRetVal;
 		}
 		/// <summary>
-		/// Same list pattern as the trays, using hash 96.
+		/// Same list pattern as the trays.
 		/// </summary>
 		public List<IWasteBin> GetWasteBins() 
 		{
@@ -356,8 +356,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 96, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_WASTE_BINS, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetWasteBins' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 264, "GetWasteBins" );
@@ -378,8 +378,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 97, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_IS_PRESENT, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.IsPresent' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 283, "IsPresent" );
@@ -403,8 +403,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 98, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_SET_SERIAL_NUMBER, mConnectionHandler );
 			// The arguments follow the header in declaration order. The remote side reads them in
 			// that same order.
 			IntMarshaller.Encode( byteStream.Writer, serial, mConnectionHandler );
@@ -425,8 +425,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 99, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_SERIAL_NUMBER, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetSerialNumber' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 320, "GetSerialNumber" );
@@ -449,8 +449,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 100, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_SET_CI_NUMBER, mConnectionHandler );
 			IntMarshaller.Encode( byteStream.Writer, ci, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 			mConnectionHandler.Free(returnStream);
@@ -467,8 +467,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 101, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_CI_NUMBER, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetCiNumber' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 357, "GetCiNumber" );
@@ -489,8 +489,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 102, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_HAS_HIGH_VOLUME_MODE_CAPABILITY, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.HasHighVolumeModeCapability' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 376, "HasHighVolumeModeCapability" );
@@ -512,8 +512,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 103, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_CONSUMABLES, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetConsumables' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 395, "GetConsumables" );
@@ -531,8 +531,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 104, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_FINISHING_ACTIONS, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetFinishingActions' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 414, "GetFinishingActions" );
@@ -553,8 +553,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 105, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_HAS_CONFIGURABLE_NAME, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.HasConfigurableName' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 433, "HasConfigurableName" );
@@ -569,7 +569,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// </summary>
 		public int GetMinX() 
 		{
-    		// The dimension getters below differ only in their method hash (106 to 109). Each hash
+    		// The dimension getters below differ only in their function id. Each id
     		// must stay paired with its method name on the remote side.
     		int msgLength = 9;
 
@@ -577,8 +577,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 106, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_MIN_X, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetMinX' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 452, "GetMinX" );
@@ -599,8 +599,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 107, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_MAX_X, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetMaxX' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 471, "GetMaxX" );
@@ -621,8 +621,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 108, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_MIN_Z, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetMinZ' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 490, "GetMinZ" );
@@ -643,8 +643,8 @@ namespace Ixvera.IFace.Systemconfig
 			ByteStream byteStream = mConnectionHandler.Allocate( msgLength );
 			IntMarshaller.Encode( byteStream.Writer, StubId, mConnectionHandler );
 			ByteMarshaller.Encode( byteStream.Writer, mModuleId, mConnectionHandler );
-			// Method hash. Identifies the function to call.
-			IntMarshaller.Encode( byteStream.Writer, 109, mConnectionHandler );
+			// Function id. Identifies the function to call.
+			IntMarshaller.Encode( byteStream.Writer, (int)FunctionID.MODULE_GET_MAX_Z, mConnectionHandler );
 			ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
 			Dus.Assert( returnStream != null, "The connection was lost unexpectedly during method call but 'Module.GetMaxZ' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_x64\\interfaces\\InterMediates\\systemconfig.ifcodegen\\generated\\cs2\\systemconfig\\csharp2\\src\\ModuleProxy.cs", 509, "GetMaxZ" );

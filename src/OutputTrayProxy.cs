@@ -73,14 +73,14 @@ namespace Ixvera.IFace.Systemconfig
       {
         int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(132)
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY__REMOVE_REF)
           + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(mReferenceCount);
 
         Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
         Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
         Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-        Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 132,      mConnectionHandler);
+        Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY__REMOVE_REF, mConnectionHandler);
 
         Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, mReferenceCount,                     mConnectionHandler);
         Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
@@ -118,13 +118,13 @@ namespace Ixvera.IFace.Systemconfig
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(133);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_NAMES);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 133,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_NAMES, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -148,13 +148,13 @@ TrayNames _getNamesReturnValue = TrayNamesMarshaller.Decode(returnStream.Reader,
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(134);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_MODULE);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 134,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_MODULE, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -184,13 +184,13 @@ IModule _getModuleReturnValue = ModuleMarshaller.Decode(returnStream.Reader, mCo
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(135);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_NUMBER_OF_STACKS);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 135,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_NUMBER_OF_STACKS, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -220,14 +220,14 @@ int _getNumberOfStacksReturnValue = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(re
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(136)		// commandToken
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_STACK_DETAILS)		// commandToken
           + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(stackNr);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 136,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_STACK_DETAILS, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, stackNr,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
@@ -255,13 +255,13 @@ int _getNumberOfStacksReturnValue = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(re
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(137);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_TRAY_LIMITS);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 137,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_TRAY_LIMITS, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -290,14 +290,14 @@ TrayLimits _getTrayLimitsReturnValue = TrayLimitsMarshaller.Decode(returnStream.
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(138)		// commandToken
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_STACK_LIMITS)		// commandToken
           + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(stackNr);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 138,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_STACK_LIMITS, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, stackNr,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
@@ -329,13 +329,13 @@ StackLimits _getStackLimitsReturnValue = StackLimitsMarshaller.Decode(returnStre
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(139);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_MAX_SHEETS);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 139,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_MAX_SHEETS, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -362,13 +362,13 @@ int _getMaxSheetsReturnValue = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(returnS
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(140);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_PREFERRED_MAX_SHEETS_IN_STAPLED_SET);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 140,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_PREFERRED_MAX_SHEETS_IN_STAPLED_SET, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -392,13 +392,13 @@ int _getPreferredMaxSheetsInStapledSetReturnValue = Ixvera.Proglibs.Ipc2.IntMars
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(141);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_HAS_HEIGHT_SENSOR);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 141,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_HAS_HEIGHT_SENSOR, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -422,13 +422,13 @@ bool _hasHeightSensorReturnValue = Ixvera.Proglibs.Ipc2.BoolMarshaller.Decode(re
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(142);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_HAS_EMPTY_SENSOR);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 142,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_HAS_EMPTY_SENSOR, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -452,13 +452,13 @@ bool _hasEmptySensorReturnValue = Ixvera.Proglibs.Ipc2.BoolMarshaller.Decode(ret
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(143);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_HAS_FULL_SENSOR);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 143,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_HAS_FULL_SENSOR, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -482,13 +482,13 @@ bool _hasFullSensorReturnValue = Ixvera.Proglibs.Ipc2.BoolMarshaller.Decode(retu
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(144);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_SUPPORTED_PAPER_DIMENSIONS);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 144,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_SUPPORTED_PAPER_DIMENSIONS, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -512,13 +512,13 @@ Sizes _getSupportedPaperDimensionsReturnValue = SizesMarshaller.Decode(returnStr
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(145);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_PREFERRED_FACE_DIRECTION);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 145,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_PREFERRED_FACE_DIRECTION, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -545,14 +545,14 @@ FaceDirection _getPreferredFaceDirectionReturnValue = FaceDirectionMarshaller.De
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(146)		// commandToken
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_SET_PREFERRED_FACE_DIRECTION)		// commandToken
           + FaceDirectionMarshaller.SizeOf(preferredValue);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 146,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_SET_PREFERRED_FACE_DIRECTION, mConnectionHandler);
 
       FaceDirectionMarshaller.Encode(byteStream.Writer, preferredValue,     mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
@@ -573,13 +573,13 @@ FaceDirection _getPreferredFaceDirectionReturnValue = FaceDirectionMarshaller.De
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(147);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_PREFERRED_FEED_DIRECTION);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 147,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_PREFERRED_FEED_DIRECTION, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -606,14 +606,14 @@ FeedDirection _getPreferredFeedDirectionReturnValue = FeedDirectionMarshaller.De
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(148)		// commandToken
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_SET_PREFERRED_FEED_DIRECTION)		// commandToken
           + FeedDirectionMarshaller.SizeOf(preferredValue);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 148,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_SET_PREFERRED_FEED_DIRECTION, mConnectionHandler);
 
       FeedDirectionMarshaller.Encode(byteStream.Writer, preferredValue,     mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
@@ -634,13 +634,13 @@ FeedDirection _getPreferredFeedDirectionReturnValue = FeedDirectionMarshaller.De
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(149);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_PREFERRED_HEADER_DIRECTION);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 149,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_PREFERRED_HEADER_DIRECTION, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -667,14 +667,14 @@ HeaderDirection _getPreferredHeaderDirectionReturnValue = HeaderDirectionMarshal
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(150)		// commandToken
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_SET_PREFERRED_HEADER_DIRECTION)		// commandToken
           + HeaderDirectionMarshaller.SizeOf(preferredValue);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 150,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_SET_PREFERRED_HEADER_DIRECTION, mConnectionHandler);
 
       HeaderDirectionMarshaller.Encode(byteStream.Writer, preferredValue,     mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
@@ -695,13 +695,13 @@ HeaderDirection _getPreferredHeaderDirectionReturnValue = HeaderDirectionMarshal
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(151);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_PREFERRED_SHEET_ORDER);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 151,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_PREFERRED_SHEET_ORDER, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -728,14 +728,14 @@ SheetOrder _getPreferredSheetOrderReturnValue = SheetOrderMarshaller.Decode(retu
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(152)		// commandToken
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_SET_PREFERRED_SHEET_ORDER)		// commandToken
           + SheetOrderMarshaller.SizeOf(preferredValue);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 152,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_SET_PREFERRED_SHEET_ORDER, mConnectionHandler);
 
       SheetOrderMarshaller.Encode(byteStream.Writer, preferredValue,     mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
@@ -761,13 +761,13 @@ SheetOrder _getPreferredSheetOrderReturnValue = SheetOrderMarshaller.Decode(retu
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(153);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_IS_OFFSET_STACKING_SUPPORTED);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 153,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_IS_OFFSET_STACKING_SUPPORTED, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -791,13 +791,13 @@ bool _isOffsetStackingSupportedReturnValue = Ixvera.Proglibs.Ipc2.BoolMarshaller
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(154);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_GET_PREFERRED_STOP_BOUNDARY_WHEN_FULL);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 154,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_GET_PREFERRED_STOP_BOUNDARY_WHEN_FULL, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -821,13 +821,13 @@ StopBoundaryWhenFull _getPreferredStopBoundaryWhenFullReturnValue = StopBoundary
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(155);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_IS_PRESENT);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 155,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_IS_PRESENT, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
@@ -851,13 +851,13 @@ bool _isPresentReturnValue = Ixvera.Proglibs.Ipc2.BoolMarshaller.Decode(returnSt
     {
       int byteStreamSize = Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(StubId)
           + Ixvera.Proglibs.Ipc2.ByteMarshaller.SizeOf(mModuleId)
-          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf(156);
+          + Ixvera.Proglibs.Ipc2.IntMarshaller.SizeOf((int)FunctionID.OUTPUTTRAY_IS_ENABLED);
 
       Ixvera.Proglibs.Ipc2.ByteStream byteStream = mConnectionHandler.Allocate(byteStreamSize);
 
       Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, StubId,                             mConnectionHandler);
       Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(byteStream.Writer, mModuleId,                         mConnectionHandler);
-      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, 156,      mConnectionHandler);
+      Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.OUTPUTTRAY_IS_ENABLED, mConnectionHandler);
 
       Ixvera.Proglibs.Ipc2.ByteStream returnStream = mConnectionHandler.Send(byteStream, true);
 
