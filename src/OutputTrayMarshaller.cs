@@ -19,14 +19,14 @@ namespace Ixvera.IFace.Systemconfig
       if (!ch.IsServer)
       {
         var proxy = outputTray as IProxy;
-        toSend.Write((int) proxy.StubId);
+        toSend.Write(proxy.StubId);
       }
       else
       {
         // On the server the same tray object reuses its stub and id, so repeated sends do not
         // create duplicates.
         var stub = ch.GetOrCreateStub(outputTray, typeof(IOutputTray), (key, id, handler) => brokers.Systemconfig.MakeOutputTrayStub(key, id, handler, brokers, outputTray));
-        toSend.Write((int) stub.Id);
+        toSend.Write(stub.Id);
       }
     }
 

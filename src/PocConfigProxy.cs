@@ -79,11 +79,11 @@ namespace Ixvera.IFace.Systemconfig
                 // send release reference to stub
                 ByteStream toSend = mConnectionHandler.Allocate( 13 );
                 IntMarshaller.Encode( toSend.Writer, this.StubId, mConnectionHandler );
-                ByteMarshaller.Encode( toSend.Writer, (byte)mModuleId, mConnectionHandler );
+                ByteMarshaller.Encode( toSend.Writer, mModuleId, mConnectionHandler );
                 IntMarshaller.Encode( toSend.Writer, (int)FunctionID.POCCONFIG__REMOVE_REF, mConnectionHandler );
                 // The stub subtracts this whole count. After two IncreaseReferenceCount calls it
                 // is 3, and the stub drops 3.
-                IntMarshaller.Encode( toSend.Writer, (int)mReferenceCount, mConnectionHandler );
+                IntMarshaller.Encode( toSend.Writer, mReferenceCount, mConnectionHandler );
                 // send and then free response
                 ByteStream fromRecv = mConnectionHandler.Send( toSend, true );
                 mConnectionHandler.Free( fromRecv );

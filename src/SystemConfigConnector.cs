@@ -45,7 +45,7 @@ namespace Ixvera.IFace.Systemconfig
             sInstance.SetProtocolChksum("6A21E169509B74ED2A557F3911C5F125");
             // The module names must match those the proxy and stub use with GetModuleId.
             var moduleDependencies = new List<string>() { "systemconfig", "licenses" };
-            sInstance.RegisterServerImpl("SYSTEMCONFIG", allowRemote, typeof(ISystemConfig), instance,
+            sInstance.RegisterServerImpl(Defines.ModuleName, allowRemote, typeof(ISystemConfig), instance,
                 (key, id, ch) => brokers.Systemconfig.MakeSystemConfigStub(key, id, ch, brokers, instance), moduleDependencies);
         }
 
@@ -75,12 +75,12 @@ namespace Ixvera.IFace.Systemconfig
         {
             var moduleDependencies = new List<string>() { "systemconfig", "licenses" };
             // A null host means a local connection.
-            var ch = sInstance.ConnectImpl("SYSTEMCONFIG", host, moduleDependencies);
+            var ch = sInstance.ConnectImpl(Defines.ModuleName, host, moduleDependencies);
             // Send simple init method in order to get a return value / proxy
             var init = ch.Allocate(9);
             IntMarshaller.Encode(init.Writer, 0, ch);
-            ByteMarshaller.Encode(init.Writer, (byte)0, ch);
-            IntMarshaller.Encode(init.Writer, 0, ch);
+            ByteMarshaller.Encode(init.Writer, 0, ch);
+            IntMarshaller.Encode(init.Writer, (int)FunctionID.SYSTEMCONFIG__CONNECT, ch);
             var res = ch.Send(init, true);
             // The reply must be read in the same order the stub wrote it: the ISystemConfig
             // reference first, then the version string.
