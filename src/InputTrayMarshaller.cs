@@ -19,11 +19,11 @@ namespace Ixvera.IFace.Systemconfig
         public static void Encode(BinaryWriter toSend, IInputTray inputTray, ConnectionHandler ch, IInterfaceBrokers brokers)
         {
             // On the client the tray is expected to be a proxy, and its StubId names the server
-            // object. A non-proxy value makes tmp null.
+            // object. A non-proxy value makes proxy null.
             if(!ch.IsServer)
             {
-                IProxy tmp = inputTray as IProxy;
-                toSend.Write(tmp.StubId);
+                IProxy proxy = inputTray as IProxy;
+                toSend.Write(proxy.StubId);
             }
             else
             {

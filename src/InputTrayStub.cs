@@ -96,17 +96,17 @@ namespace Ixvera.IFace.Systemconfig
           // is queried; the same holds for every query below.
           ch.Free(data);
 
-          string __name = Instance.GetName();
+          string name = Instance.GetName();
 
           int remoteCallResponseLength = 0;
 
           // The size is summed before allocation because the response buffer is allocated once at
           // its final length and cannot grow.
-          remoteCallResponseLength += StringMarshaller.SizeOf(__name);
+          remoteCallResponseLength += StringMarshaller.SizeOf(name);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          StringMarshaller.Encode(responseStream.Writer, __name, ch);
+          StringMarshaller.Encode(responseStream.Writer, name, ch);
 
           break;
         }
@@ -115,15 +115,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          string __result = Instance.GetPsName();
+          string result = Instance.GetPsName();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += StringMarshaller.SizeOf(__result);
+          remoteCallResponseLength += StringMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          StringMarshaller.Encode(responseStream.Writer, __result, ch);
+          StringMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -132,15 +132,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          string __result = Instance.GetJdfName();
+          string result = Instance.GetJdfName();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += StringMarshaller.SizeOf(__result);
+          remoteCallResponseLength += StringMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          StringMarshaller.Encode(responseStream.Writer, __result, ch);
+          StringMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -149,15 +149,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          string __result = Instance.GetPresentationName();
+          string result = Instance.GetPresentationName();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += StringMarshaller.SizeOf(__result);
+          remoteCallResponseLength += StringMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          StringMarshaller.Encode(responseStream.Writer, __result, ch);
+          StringMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -166,15 +166,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          int __result = Instance.GetTrayNumber();
+          int result = Instance.GetTrayNumber();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += IntMarshaller.SizeOf(__result);
+          remoteCallResponseLength += IntMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          IntMarshaller.Encode(responseStream.Writer, __result, ch);
+          IntMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -183,15 +183,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          int __result = Instance.GetTrayPresentationNumber();
+          int result = Instance.GetTrayPresentationNumber();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += IntMarshaller.SizeOf(__result);
+          remoteCallResponseLength += IntMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          IntMarshaller.Encode(responseStream.Writer, __result, ch);
+          IntMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -200,15 +200,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          string __result = Instance.GetMri();
+          string result = Instance.GetMri();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += StringMarshaller.SizeOf(__result);
+          remoteCallResponseLength += StringMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          StringMarshaller.Encode(responseStream.Writer, __result, ch);
+          StringMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -217,17 +217,17 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          IModule __result = Instance.GetModule();
+          IModule result = Instance.GetModule();
 
           int remoteCallResponseLength = 0;
 
           // The module is written as a reference handle, so the brokers are passed on to create or
           // find its stub on this side.
-          remoteCallResponseLength += ModuleMarshaller.SizeOf(__result);
+          remoteCallResponseLength += ModuleMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          ModuleMarshaller.Encode(responseStream.Writer, __result, ch, mBrokers);
+          ModuleMarshaller.Encode(responseStream.Writer, result, ch, mBrokers);
 
           break;
         }
@@ -236,15 +236,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          int __result = Instance.GetMaxSheets();
+          int result = Instance.GetMaxSheets();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += IntMarshaller.SizeOf(__result);
+          remoteCallResponseLength += IntMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          IntMarshaller.Encode(responseStream.Writer, __result, ch);
+          IntMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -280,15 +280,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          bool __result = Instance.IsAlwaysOpenTray();
+          bool result = Instance.IsAlwaysOpenTray();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += BoolMarshaller.SizeOf(__result);
+          remoteCallResponseLength += BoolMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          BoolMarshaller.Encode(responseStream.Writer, __result, ch);
+          BoolMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -297,15 +297,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          bool __result = Instance.IsInsertTray();
+          bool result = Instance.IsInsertTray();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += BoolMarshaller.SizeOf(__result);
+          remoteCallResponseLength += BoolMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          BoolMarshaller.Encode(responseStream.Writer, __result, ch);
+          BoolMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -314,15 +314,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          bool __result = Instance.IsDuoTray();
+          bool result = Instance.IsDuoTray();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += BoolMarshaller.SizeOf(__result);
+          remoteCallResponseLength += BoolMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          BoolMarshaller.Encode(responseStream.Writer, __result, ch);
+          BoolMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -353,15 +353,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          List<MediaKind> __result = Instance.GetSupportedInputs();
+          List<MediaKind> result = Instance.GetSupportedInputs();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += MediaKindListMarshaller.SizeOf(__result);
+          remoteCallResponseLength += MediaKindListMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          MediaKindListMarshaller.Encode(responseStream.Writer, __result, ch, mBrokers);
+          MediaKindListMarshaller.Encode(responseStream.Writer, result, ch, mBrokers);
 
           break;
         }
@@ -370,15 +370,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          bool __result = Instance.IsPresent();
+          bool result = Instance.IsPresent();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += BoolMarshaller.SizeOf(__result);
+          remoteCallResponseLength += BoolMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          BoolMarshaller.Encode(responseStream.Writer, __result, ch);
+          BoolMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -387,15 +387,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          bool __result = Instance.IsEnabled();
+          bool result = Instance.IsEnabled();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += BoolMarshaller.SizeOf(__result);
+          remoteCallResponseLength += BoolMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          BoolMarshaller.Encode(responseStream.Writer, __result, ch);
+          BoolMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -404,15 +404,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          bool __result = Instance.HasHeightSensor();
+          bool result = Instance.HasHeightSensor();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += BoolMarshaller.SizeOf(__result);
+          remoteCallResponseLength += BoolMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          BoolMarshaller.Encode(responseStream.Writer, __result, ch);
+          BoolMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -421,15 +421,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          bool __result = Instance.HasEmptySensor();
+          bool result = Instance.HasEmptySensor();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += BoolMarshaller.SizeOf(__result);
+          remoteCallResponseLength += BoolMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          BoolMarshaller.Encode(responseStream.Writer, __result, ch);
+          BoolMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -438,15 +438,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          bool __result = Instance.CanBeOpenedViaSoftware();
+          bool result = Instance.CanBeOpenedViaSoftware();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += BoolMarshaller.SizeOf(__result);
+          remoteCallResponseLength += BoolMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          BoolMarshaller.Encode(responseStream.Writer, __result, ch);
+          BoolMarshaller.Encode(responseStream.Writer, result, ch);
 
           break;
         }
@@ -455,15 +455,15 @@ namespace Ixvera.IFace.Systemconfig
         {
           ch.Free(data);
 
-          List<InputTrayMediaCapability> __result = Instance.GetMediaCapabilities();
+          List<InputTrayMediaCapability> result = Instance.GetMediaCapabilities();
 
           int remoteCallResponseLength = 0;
 
-          remoteCallResponseLength += InputTrayMediaCapabilitiesMarshaller.SizeOf(__result);
+          remoteCallResponseLength += InputTrayMediaCapabilitiesMarshaller.SizeOf(result);
 
           responseStream = ch.Allocate(remoteCallResponseLength);
 
-          InputTrayMediaCapabilitiesMarshaller.Encode(responseStream.Writer, __result, ch, mBrokers);
+          InputTrayMediaCapabilitiesMarshaller.Encode(responseStream.Writer, result, ch, mBrokers);
 
           break;
         }

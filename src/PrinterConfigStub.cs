@@ -68,27 +68,27 @@ namespace Ixvera.IFace.Systemconfig {
                         // Functions without arguments free the request at once. Nothing after the
                         // function id is read, so any extra bytes the caller sent are dropped.
                         ch.Free(data);
-                        var _unionResult = Instance.GetAvailableModules();
+                        var _result = Instance.GetAvailableModules();
                         // The size is summed into a running total so the reply buffer is allocated
                         // exactly once, before encoding. The SizeOf and Encode calls must use the
                         // same marshaller and the same value, or the writer and the buffer size
                         // will disagree.
                         int _resultSize = 0;
-                        _resultSize += ModulesMarshaller.SizeOf(_unionResult);
+                        _resultSize += ModulesMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
                         // Composite types such as module lists are encoded with the interface
                         // brokers. Primitive types such as bool, int and string are encoded
                         // without them.
-                        ModulesMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        ModulesMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_ALL_MODULES: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetAllModules();
+                        var _result = Instance.GetAllModules();
                         int _resultSize = 0;
-                        _resultSize += ModulesMarshaller.SizeOf(_unionResult);
+                        _resultSize += ModulesMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        ModulesMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        ModulesMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_MODULE_BY_NAME: {
@@ -96,58 +96,58 @@ namespace Ixvera.IFace.Systemconfig {
                         // reader must not be touched.
                         string moduleName = StringMarshaller.Decode(data.Reader, ch);
                         ch.Free(data);
-                        var _unionResult = Instance.GetModuleByName(moduleName);
+                        var _result = Instance.GetModuleByName(moduleName);
                         int _resultSize = 0;
-                        _resultSize += ModuleMarshaller.SizeOf(_unionResult);
+                        _resultSize += ModuleMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        ModuleMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        ModuleMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_MODULE_BY_MRI: {
                         string mri = StringMarshaller.Decode(data.Reader, ch);
                         ch.Free(data);
-                        var _unionResult = Instance.GetModuleByMri(mri);
+                        var _result = Instance.GetModuleByMri(mri);
                         int _resultSize = 0;
-                        _resultSize += ModuleMarshaller.SizeOf(_unionResult);
+                        _resultSize += ModuleMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        ModuleMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        ModuleMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_AVAILABLE_INPUT_TRAYS: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetAvailableInputTrays();
+                        var _result = Instance.GetAvailableInputTrays();
                         int _resultSize = 0;
-                        _resultSize += InputTraysMarshaller.SizeOf(_unionResult);
+                        _resultSize += InputTraysMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        InputTraysMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        InputTraysMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_ALL_INPUT_TRAYS: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetAllInputTrays();
+                        var _result = Instance.GetAllInputTrays();
                         int _resultSize = 0;
-                        _resultSize += InputTraysMarshaller.SizeOf(_unionResult);
+                        _resultSize += InputTraysMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        InputTraysMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        InputTraysMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_INPUT_TRAY_BY_MRI: {
                         string mri = StringMarshaller.Decode(data.Reader, ch);
                         ch.Free(data);
-                        var _unionResult = Instance.GetInputTrayByMri(mri);
+                        var _result = Instance.GetInputTrayByMri(mri);
                         int _resultSize = 0;
-                        _resultSize += InputTrayMarshaller.SizeOf(_unionResult);
+                        _resultSize += InputTrayMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        InputTrayMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        InputTrayMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_AVAILABLE_OUTPUT_TRAYS: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetAvailableOutputTrays();
+                        var _result = Instance.GetAvailableOutputTrays();
                         int _resultSize = 0;
-                        _resultSize += OutputTraysMarshaller.SizeOf(_unionResult);
+                        _resultSize += OutputTraysMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        OutputTraysMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        OutputTraysMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_HAS_AVAILABLE_OUTPUT_TRAY_BY_NAME: {
@@ -159,132 +159,132 @@ namespace Ixvera.IFace.Systemconfig {
                         // The request is already freed when the implementation runs. If the call
                         // throws, no request buffer is left held, and no reply buffer has been
                         // allocated yet.
-                        var _unionResult = Instance.HasAvailableOutputTrayByName(outputTrayName);
+                        var _result = Instance.HasAvailableOutputTrayByName(outputTrayName);
                         int _resultSize = 0;
-                        _resultSize += BoolMarshaller.SizeOf(_unionResult);
+                        _resultSize += BoolMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        BoolMarshaller.Encode(result.Writer, _unionResult, ch);
+                        BoolMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_AVAILABLE_OUTPUT_TRAY_BY_NAME: {
                         TrayNamesOptional outputTrayName = TrayNamesOptionalMarshaller.Decode(data.Reader, ch, mBrokers);
                         ch.Free(data);
-                        var _unionResult = Instance.GetAvailableOutputTrayByName(outputTrayName);
+                        var _result = Instance.GetAvailableOutputTrayByName(outputTrayName);
                         int _resultSize = 0;
-                        _resultSize += OutputTrayMarshaller.SizeOf(_unionResult);
+                        _resultSize += OutputTrayMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        OutputTrayMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        OutputTrayMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_OUTPUT_TRAY_BY_NAME: {
                         TrayNamesOptional outputTrayName = TrayNamesOptionalMarshaller.Decode(data.Reader, ch, mBrokers);
                         ch.Free(data);
-                        var _unionResult = Instance.GetOutputTrayByName(outputTrayName);
+                        var _result = Instance.GetOutputTrayByName(outputTrayName);
                         int _resultSize = 0;
-                        _resultSize += OutputTrayMarshaller.SizeOf(_unionResult);
+                        _resultSize += OutputTrayMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        OutputTrayMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        OutputTrayMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_ALL_OUTPUT_TRAYS: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetAllOutputTrays();
+                        var _result = Instance.GetAllOutputTrays();
                         int _resultSize = 0;
-                        _resultSize += OutputTraysMarshaller.SizeOf(_unionResult);
+                        _resultSize += OutputTraysMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        OutputTraysMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        OutputTraysMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_ERROR_BIN: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetErrorBin();
+                        var _result = Instance.GetErrorBin();
                         int _resultSize = 0;
-                        _resultSize += OutputTrayMarshaller.SizeOf(_unionResult);
+                        _resultSize += OutputTrayMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        OutputTrayMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        OutputTrayMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_ERROR_BIN_FOR_JOB: {
                         string jobId = StringMarshaller.Decode(data.Reader, ch);
                         ch.Free(data);
-                        var _unionResult = Instance.GetErrorBinForJob(jobId);
+                        var _result = Instance.GetErrorBinForJob(jobId);
                         int _resultSize = 0;
-                        _resultSize += OutputTrayMarshaller.SizeOf(_unionResult);
+                        _resultSize += OutputTrayMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        OutputTrayMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        OutputTrayMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_IS_OFFLINE_STAPLER_PRESENT: {
                         ch.Free(data);
-                        var _unionResult = Instance.IsOfflineStaplerPresent();
+                        var _result = Instance.IsOfflineStaplerPresent();
                         int _resultSize = 0;
-                        _resultSize += BoolMarshaller.SizeOf(_unionResult);
+                        _resultSize += BoolMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        BoolMarshaller.Encode(result.Writer, _unionResult, ch);
+                        BoolMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_PRINTER: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetPrinter();
+                        var _result = Instance.GetPrinter();
                         int _resultSize = 0;
-                        _resultSize += PrinterMarshaller.SizeOf(_unionResult);
+                        _resultSize += PrinterMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        PrinterMarshaller.Encode(result.Writer, _unionResult, ch);
+                        PrinterMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_NUMBER_OF_TONERS: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetNumberOfToners();
+                        var _result = Instance.GetNumberOfToners();
                         int _resultSize = 0;
-                        _resultSize += IntMarshaller.SizeOf(_unionResult);
+                        _resultSize += IntMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        IntMarshaller.Encode(result.Writer, _unionResult, ch);
+                        IntMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_BITMAP_FORMAT: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetBitmapFormat();
+                        var _result = Instance.GetBitmapFormat();
                         int _resultSize = 0;
-                        _resultSize += BitmapFormatMarshaller.SizeOf(_unionResult);
+                        _resultSize += BitmapFormatMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        BitmapFormatMarshaller.Encode(result.Writer, _unionResult, ch);
+                        BitmapFormatMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_BITMAP_ALIGNMENT: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetBitmapAlignment();
+                        var _result = Instance.GetBitmapAlignment();
                         int _resultSize = 0;
-                        _resultSize += IntMarshaller.SizeOf(_unionResult);
+                        _resultSize += IntMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        IntMarshaller.Encode(result.Writer, _unionResult, ch);
+                        IntMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_MAX_FEED_RESOLUTION: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetMaxFeedResolution();
+                        var _result = Instance.GetMaxFeedResolution();
                         int _resultSize = 0;
-                        _resultSize += IntMarshaller.SizeOf(_unionResult);
+                        _resultSize += IntMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        IntMarshaller.Encode(result.Writer, _unionResult, ch);
+                        IntMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_MAX_X_FEED_RESOLUTION: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetMaxXFeedResolution();
+                        var _result = Instance.GetMaxXFeedResolution();
                         int _resultSize = 0;
-                        _resultSize += IntMarshaller.SizeOf(_unionResult);
+                        _resultSize += IntMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        IntMarshaller.Encode(result.Writer, _unionResult, ch);
+                        IntMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_PUNCH_KIT: {
                         string side = StringMarshaller.Decode(data.Reader, ch);
                         ch.Free(data);
-                        var _unionResult = Instance.GetPunchKit(side);
+                        var _result = Instance.GetPunchKit(side);
                         int _resultSize = 0;
-                        _resultSize += StringMarshaller.SizeOf(_unionResult);
+                        _resultSize += StringMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        StringMarshaller.Encode(result.Writer, _unionResult, ch);
+                        StringMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_PUNCH_KIT: {
@@ -303,11 +303,11 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_CCD_STATUS: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetCcdStatus();
+                        var _result = Instance.GetCcdStatus();
                         int _resultSize = 0;
-                        _resultSize += BoolMarshaller.SizeOf(_unionResult);
+                        _resultSize += BoolMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        BoolMarshaller.Encode(result.Writer, _unionResult, ch);
+                        BoolMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_CCD_STATUS: {
@@ -325,30 +325,30 @@ namespace Ixvera.IFace.Systemconfig {
                         // is the only argument, so nothing else follows in the request.
                         PrintingMode printingMode = PrintingModeMarshaller.Decode(data.Reader, ch);
                         ch.Free(data);
-                        var _unionResult = Instance.GetSupportedPrintSize(printingMode);
+                        var _result = Instance.GetSupportedPrintSize(printingMode);
                         int _resultSize = 0;
-                        _resultSize += SizesMarshaller.SizeOf(_unionResult);
+                        _resultSize += SizesMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        SizesMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        SizesMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_SUPPORTED_BITMAP_SIZE: {
                         PrintingMode printingMode = PrintingModeMarshaller.Decode(data.Reader, ch);
                         ch.Free(data);
-                        var _unionResult = Instance.GetSupportedBitmapSize(printingMode);
+                        var _result = Instance.GetSupportedBitmapSize(printingMode);
                         int _resultSize = 0;
-                        _resultSize += SizesPerResolutionListMarshaller.SizeOf(_unionResult);
+                        _resultSize += SizesPerResolutionListMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        SizesPerResolutionListMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        SizesPerResolutionListMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_FILL_STACK_TO_MIN_LEVEL: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetFillStackToMinLevel();
+                        var _result = Instance.GetFillStackToMinLevel();
                         int _resultSize = 0;
-                        _resultSize += BoolMarshaller.SizeOf(_unionResult);
+                        _resultSize += BoolMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        BoolMarshaller.Encode(result.Writer, _unionResult, ch);
+                        BoolMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_FILL_STACK_TO_MIN_LEVEL: {
@@ -361,11 +361,11 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_EXTERNAL_FINISHER_NAME: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetExternalFinisherName();
+                        var _result = Instance.GetExternalFinisherName();
                         int _resultSize = 0;
-                        _resultSize += StringMarshaller.SizeOf(_unionResult);
+                        _resultSize += StringMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        StringMarshaller.Encode(result.Writer, _unionResult, ch);
+                        StringMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_EXTERNAL_FINISHER_NAME: {
@@ -378,11 +378,11 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_EXTERNAL_FINISHER_TYPE: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetExternalFinisherType();
+                        var _result = Instance.GetExternalFinisherType();
                         int _resultSize = 0;
-                        _resultSize += ExternalFinisherTypeMarshaller.SizeOf(_unionResult);
+                        _resultSize += ExternalFinisherTypeMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        ExternalFinisherTypeMarshaller.Encode(result.Writer, _unionResult, ch);
+                        ExternalFinisherTypeMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_EXTERNAL_FINISHER_TYPE: {
@@ -395,11 +395,11 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_EXTERNAL_SHEET_FINISHER_NAME: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetExternalSheetFinisherName();
+                        var _result = Instance.GetExternalSheetFinisherName();
                         int _resultSize = 0;
-                        _resultSize += StringMarshaller.SizeOf(_unionResult);
+                        _resultSize += StringMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        StringMarshaller.Encode(result.Writer, _unionResult, ch);
+                        StringMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_EXTERNAL_SHEET_FINISHER_NAME: {
@@ -412,11 +412,11 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_EXTERNAL_SHEET_FINISHER_TYPE: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetExternalSheetFinisherType();
+                        var _result = Instance.GetExternalSheetFinisherType();
                         int _resultSize = 0;
-                        _resultSize += ExternalSheetFinisherTypeMarshaller.SizeOf(_unionResult);
+                        _resultSize += ExternalSheetFinisherTypeMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        ExternalSheetFinisherTypeMarshaller.Encode(result.Writer, _unionResult, ch);
+                        ExternalSheetFinisherTypeMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_EXTERNAL_SHEET_FINISHER_TYPE: {
@@ -429,11 +429,11 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_SUPPORTED_PRINT_RESOLUTIONS: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetSupportedPrintResolutions();
+                        var _result = Instance.GetSupportedPrintResolutions();
                         int _resultSize = 0;
-                        _resultSize += PrintResolutionListMarshaller.SizeOf(_unionResult);
+                        _resultSize += PrintResolutionListMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        PrintResolutionListMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        PrintResolutionListMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_SPIRAL_CLEANER_WARNING_THRESHOLD: {
@@ -446,11 +446,11 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_SPIRAL_CLEANER_WARNING_THRESHOLD: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetSpiralCleanerWarningThreshold();
+                        var _result = Instance.GetSpiralCleanerWarningThreshold();
                         int _resultSize = 0;
-                        _resultSize += IntMarshaller.SizeOf(_unionResult);
+                        _resultSize += IntMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        IntMarshaller.Encode(result.Writer, _unionResult, ch);
+                        IntMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_COLOR_GRIP_PRESENT: {
@@ -463,11 +463,11 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_COLOR_GRIP_PRESENT: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetColorGripPresent();
+                        var _result = Instance.GetColorGripPresent();
                         int _resultSize = 0;
-                        _resultSize += BoolMarshaller.SizeOf(_unionResult);
+                        _resultSize += BoolMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        BoolMarshaller.Encode(result.Writer, _unionResult, ch);
+                        BoolMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_MICR_PRESENT: {
@@ -480,11 +480,11 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_MICR_PRESENT: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetMicrPresent();
+                        var _result = Instance.GetMicrPresent();
                         int _resultSize = 0;
-                        _resultSize += BoolMarshaller.SizeOf(_unionResult);
+                        _resultSize += BoolMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        BoolMarshaller.Encode(result.Writer, _unionResult, ch);
+                        BoolMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_ENGINE_GENERATION_TYPE: {
@@ -497,38 +497,38 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_ENGINE_GENERATION_TYPE: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetEngineGenerationType();
+                        var _result = Instance.GetEngineGenerationType();
                         int _resultSize = 0;
-                        _resultSize += EngineGenerationMarshaller.SizeOf(_unionResult);
+                        _resultSize += EngineGenerationMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        EngineGenerationMarshaller.Encode(result.Writer, _unionResult, ch);
+                        EngineGenerationMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_IS_DUPLEX_TAB_PRINTING_SUPPORTED: {
                         ch.Free(data);
-                        var _unionResult = Instance.IsDuplexTabPrintingSupported();
+                        var _result = Instance.IsDuplexTabPrintingSupported();
                         int _resultSize = 0;
-                        _resultSize += BoolMarshaller.SizeOf(_unionResult);
+                        _resultSize += BoolMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        BoolMarshaller.Encode(result.Writer, _unionResult, ch);
+                        BoolMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_HAS_HARD_POWER_SWITCH: {
                         ch.Free(data);
-                        var _unionResult = Instance.HasHardPowerSwitch();
+                        var _result = Instance.HasHardPowerSwitch();
                         int _resultSize = 0;
-                        _resultSize += BoolMarshaller.SizeOf(_unionResult);
+                        _resultSize += BoolMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        BoolMarshaller.Encode(result.Writer, _unionResult, ch);
+                        BoolMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_EXTERNAL_FINISHER_RECOVERY_STRATEGY: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetExternalFinisherRecoveryStrategy();
+                        var _result = Instance.GetExternalFinisherRecoveryStrategy();
                         int _resultSize = 0;
-                        _resultSize += RecoveryStrategyMarshaller.SizeOf(_unionResult);
+                        _resultSize += RecoveryStrategyMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        RecoveryStrategyMarshaller.Encode(result.Writer, _unionResult, ch);
+                        RecoveryStrategyMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_EXTERNAL_FINISHER_RECOVERY_STRATEGY: {
@@ -541,11 +541,11 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_EXTERNAL_SHEET_FINISHER_RECOVERY_STRATEGY: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetExternalSheetFinisherRecoveryStrategy();
+                        var _result = Instance.GetExternalSheetFinisherRecoveryStrategy();
                         int _resultSize = 0;
-                        _resultSize += RecoveryStrategyMarshaller.SizeOf(_unionResult);
+                        _resultSize += RecoveryStrategyMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        RecoveryStrategyMarshaller.Encode(result.Writer, _unionResult, ch);
+                        RecoveryStrategyMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_EXTERNAL_SHEET_FINISHER_RECOVERY_STRATEGY: {
@@ -594,87 +594,87 @@ namespace Ixvera.IFace.Systemconfig {
                         ch.Free(data);
                         // The waste bin list needs brokers to encode, like the other list and
                         // record types.
-                        var _unionResult = Instance.GetAvailableWasteBins();
+                        var _result = Instance.GetAvailableWasteBins();
                         int _resultSize = 0;
-                        _resultSize += WasteBinsMarshaller.SizeOf(_unionResult);
+                        _resultSize += WasteBinsMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        WasteBinsMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        WasteBinsMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_WASTE_BIN_BY_NAME: {
                         string name = StringMarshaller.Decode(data.Reader, ch);
                         ch.Free(data);
-                        var _unionResult = Instance.GetWasteBinByName(name);
+                        var _result = Instance.GetWasteBinByName(name);
                         int _resultSize = 0;
-                        _resultSize += WasteBinMarshaller.SizeOf(_unionResult);
+                        _resultSize += WasteBinMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        WasteBinMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        WasteBinMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_WASTE_BIN_BY_MRI: {
                         string mri = StringMarshaller.Decode(data.Reader, ch);
                         ch.Free(data);
-                        var _unionResult = Instance.GetWasteBinByMri(mri);
+                        var _result = Instance.GetWasteBinByMri(mri);
                         int _resultSize = 0;
-                        _resultSize += WasteBinMarshaller.SizeOf(_unionResult);
+                        _resultSize += WasteBinMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        WasteBinMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        WasteBinMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_MAX_TONER_COVERAGE: {
                         ch.Free(data);
                         // The toner coverage value is encoded with brokers, unlike the scalar int
                         // getters around it.
-                        var _unionResult = Instance.GetMaxTonerCoverage();
+                        var _result = Instance.GetMaxTonerCoverage();
                         int _resultSize = 0;
-                        _resultSize += TonerCoverageMarshaller.SizeOf(_unionResult);
+                        _resultSize += TonerCoverageMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        TonerCoverageMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        TonerCoverageMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_SMOOTHING_TARGET_TEXT: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetSmoothingTargetText();
+                        var _result = Instance.GetSmoothingTargetText();
                         int _resultSize = 0;
-                        _resultSize += SmoothingTargetTextMarshaller.SizeOf(_unionResult);
+                        _resultSize += SmoothingTargetTextMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        SmoothingTargetTextMarshaller.Encode(result.Writer, _unionResult, ch);
+                        SmoothingTargetTextMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_PRINT_SHARPNESS: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetPrintSharpness();
+                        var _result = Instance.GetPrintSharpness();
                         int _resultSize = 0;
-                        _resultSize += PrintSharpnessMarshaller.SizeOf(_unionResult);
+                        _resultSize += PrintSharpnessMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        PrintSharpnessMarshaller.Encode(result.Writer, _unionResult, ch);
+                        PrintSharpnessMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_THIN_LINE_CONTROL: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetThinLineControl();
+                        var _result = Instance.GetThinLineControl();
                         int _resultSize = 0;
-                        _resultSize += ThinLineControlMarshaller.SizeOf(_unionResult);
+                        _resultSize += ThinLineControlMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        ThinLineControlMarshaller.Encode(result.Writer, _unionResult, ch);
+                        ThinLineControlMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_IMAGE_COMPRESSION: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetImageCompression();
+                        var _result = Instance.GetImageCompression();
                         int _resultSize = 0;
-                        _resultSize += ImageCompressionMarshaller.SizeOf(_unionResult);
+                        _resultSize += ImageCompressionMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        ImageCompressionMarshaller.Encode(result.Writer, _unionResult, ch);
+                        ImageCompressionMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_SIZES_FOR_MEDIA_REGISTRATION: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetSizesForMediaRegistration();
+                        var _result = Instance.GetSizesForMediaRegistration();
                         int _resultSize = 0;
-                        _resultSize += SizesMarshaller.SizeOf(_unionResult);
+                        _resultSize += SizesMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        SizesMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        SizesMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 // Only a setter exists for long sheet support. The reply is the same empty
@@ -689,20 +689,20 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_ZFLSO_MIN_Z_SIZE: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetZflsoMinZSize();
+                        var _result = Instance.GetZflsoMinZSize();
                         int _resultSize = 0;
-                        _resultSize += IntMarshaller.SizeOf(_unionResult);
+                        _resultSize += IntMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        IntMarshaller.Encode(result.Writer, _unionResult, ch);
+                        IntMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_EXPANDED_MEDIA_CAPABILITY_MODE_ENABLED: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetExpandedMediaCapabilityModeEnabled();
+                        var _result = Instance.GetExpandedMediaCapabilityModeEnabled();
                         int _resultSize = 0;
-                        _resultSize += BoolMarshaller.SizeOf(_unionResult);
+                        _resultSize += BoolMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        BoolMarshaller.Encode(result.Writer, _unionResult, ch);
+                        BoolMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_SET_EXPANDED_MEDIA_CAPABILITY_MODE_ENABLED: {
@@ -715,20 +715,20 @@ namespace Ixvera.IFace.Systemconfig {
                     }
                 case FunctionID.PRINTERCONFIG_GET_SUPPORTED_PRINT_MODES: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetSupportedPrintModes();
+                        var _result = Instance.GetSupportedPrintModes();
                         int _resultSize = 0;
-                        _resultSize += PrintModeListMarshaller.SizeOf(_unionResult);
+                        _resultSize += PrintModeListMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        PrintModeListMarshaller.Encode(result.Writer, _unionResult, ch, mBrokers);
+                        PrintModeListMarshaller.Encode(result.Writer, _result, ch, mBrokers);
                         break;
                     }
                 case FunctionID.PRINTERCONFIG_GET_TOLERANCE: {
                         ch.Free(data);
-                        var _unionResult = Instance.GetTolerance();
+                        var _result = Instance.GetTolerance();
                         int _resultSize = 0;
-                        _resultSize += IntMarshaller.SizeOf(_unionResult);
+                        _resultSize += IntMarshaller.SizeOf(_result);
                         result = ch.Allocate(_resultSize);
-                        IntMarshaller.Encode(result.Writer, _unionResult, ch);
+                        IntMarshaller.Encode(result.Writer, _result, ch);
                         break;
                     }
                 // An id that matches no case is reported through Dus.Fatal together with its raw

@@ -44,7 +44,7 @@ namespace Ixvera.IFace.Systemconfig
 
         public ByteStream Receive(ByteStream data, ConnectionHandler ch)
         {
-            ByteStream lDataIn = null;
+            ByteStream lDataOut = null;
             // The module id is read only to move past it.
             ByteMarshaller.Decode(data.Reader, ch); // moduleId
             int methodId = IntMarshaller.Decode(data.Reader, ch);
@@ -58,7 +58,7 @@ namespace Ixvera.IFace.Systemconfig
                         int lChange = IntMarshaller.Decode(data.Reader, ch);
                         // Through the handler, which removes the stub when the count reaches 0.
                         DecreaseReferenceCountLocked(lChange);
-                        lDataIn = ch.Allocate(0);
+                        lDataOut = ch.Allocate(0);
                         ch.Free(data);
                         break;
                     }
@@ -68,15 +68,15 @@ namespace Ixvera.IFace.Systemconfig
                         // line.
                         System.Collections.Generic.List<string> keys = SettingKeysMarshaller.Decode(data.Reader, ch, mBrokers);
                         ch.Free(data); // Finished unmarshalling
-                        System.Collections.Generic.List<Ixvera.IFace.Systemconfig.SettingItem> return__ = Instance.GetSetting(
+                        System.Collections.Generic.List<Ixvera.IFace.Systemconfig.SettingItem> returnValue = Instance.GetSetting(
                             keys
                         );
 
                         int sizeOfResponse = 0;
-                        sizeOfResponse += Ixvera.IFace.Systemconfig.SettingItemsMarshaller.SizeOf(return__);
-                        lDataIn = ch.Allocate(sizeOfResponse);
+                        sizeOfResponse += Ixvera.IFace.Systemconfig.SettingItemsMarshaller.SizeOf(returnValue);
+                        lDataOut = ch.Allocate(sizeOfResponse);
 
-                        SettingItemsMarshaller.Encode(lDataIn.Writer, return__, ch, mBrokers);
+                        SettingItemsMarshaller.Encode(lDataOut.Writer, returnValue, ch, mBrokers);
                         break;
                     }
                 // No return value, but an empty reply is still sent because the caller blocks on
@@ -90,7 +90,7 @@ namespace Ixvera.IFace.Systemconfig
                         );
 
                         int sizeOfResponse = 0;
-                        lDataIn = ch.Allocate(sizeOfResponse);
+                        lDataOut = ch.Allocate(sizeOfResponse);
                         break;
                     }
                 // The returned PossibleValues is sized first, then encoded into a buffer of
@@ -99,15 +99,15 @@ namespace Ixvera.IFace.Systemconfig
                     {
                         string key = StringMarshaller.Decode(data.Reader, ch);
                         ch.Free(data); // Finished unmarshalling
-                        Ixvera.IFace.Systemconfig.PossibleValues return__ = Instance.GetPossibleValues(
+                        Ixvera.IFace.Systemconfig.PossibleValues returnValue = Instance.GetPossibleValues(
                             key
                         );
 
                         int sizeOfResponse = 0;
-                        sizeOfResponse += Ixvera.IFace.Systemconfig.PossibleValuesMarshaller.SizeOf(return__);
-                        lDataIn = ch.Allocate(sizeOfResponse);
+                        sizeOfResponse += Ixvera.IFace.Systemconfig.PossibleValuesMarshaller.SizeOf(returnValue);
+                        lDataOut = ch.Allocate(sizeOfResponse);
 
-                        PossibleValuesMarshaller.Encode(lDataIn.Writer, return__, ch, mBrokers);
+                        PossibleValuesMarshaller.Encode(lDataOut.Writer, returnValue, ch, mBrokers);
                         break;
                     }
                 // Method ids that this stub does not handle are fatal.
@@ -116,7 +116,7 @@ namespace Ixvera.IFace.Systemconfig
                     Dus.Fatal("Unsupported method: " + methodId);
                     break;
             }
-            return lDataIn;
+            return lDataOut;
         }
 
         public void IncreaseReferenceCount()

@@ -56,13 +56,13 @@ namespace Ixvera.IFace.Systemconfig
             if (mConnectionHandler.IsConnected)
             {
                 // 4-byte stub id + 1-byte module id + 4-byte function + 4-byte count = 13 bytes.
-                var specialArgument = mConnectionHandler.Allocate(13); // subject + function + count
-                Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(specialArgument.Writer, StubId, mConnectionHandler); // subject
-                Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(specialArgument.Writer, mModuleId, mConnectionHandler); // subject
-                Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(specialArgument.Writer, (int)FunctionID.SYSTEMCONFIG__REMOVE_REF, mConnectionHandler); // function
-                Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(specialArgument.Writer, mReferenceCount, mConnectionHandler); // count
-                var cbrRes = mConnectionHandler.Send(specialArgument, true);
-                mConnectionHandler.Free(cbrRes);
+                var request = mConnectionHandler.Allocate(13); // subject + function + count
+                Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(request.Writer, StubId, mConnectionHandler); // subject
+                Ixvera.Proglibs.Ipc2.ByteMarshaller.Encode(request.Writer, mModuleId, mConnectionHandler); // subject
+                Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(request.Writer, (int)FunctionID.SYSTEMCONFIG__REMOVE_REF, mConnectionHandler); // function
+                Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(request.Writer, mReferenceCount, mConnectionHandler); // count
+                var reply = mConnectionHandler.Send(request, true);
+                mConnectionHandler.Free(reply);
             }
             mConnectionHandler.RemoveProxy(StubId);
         }

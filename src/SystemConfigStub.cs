@@ -35,7 +35,7 @@ namespace Ixvera.IFace.Systemconfig
         /// </summary>
         public Ixvera.Proglibs.Ipc2.ByteStream Receive(Ixvera.Proglibs.Ipc2.ByteStream data, Ixvera.Proglibs.Ipc2.ConnectionHandler ch)
         {
-            Ixvera.Proglibs.Ipc2.ByteStream specialResult = null;
+            Ixvera.Proglibs.Ipc2.ByteStream result = null;
             // The module id byte is read only to advance the reader. The stub id was consumed
             // before this method.
             Ixvera.Proglibs.Ipc2.ByteMarshaller.Decode(data.Reader, ch);
@@ -45,16 +45,16 @@ namespace Ixvera.IFace.Systemconfig
             {
                 case FunctionID.SYSTEMCONFIG__CONNECT:
                 {
-                    int specialSize = 0;
+                    int resultSize = 0;
                     // The result size is the sum of a 4-byte reference and the version string.
-                    specialSize += SystemConfigMarshaller.SizeOf(Instance);
-                    specialSize += Ixvera.Proglibs.Ipc2.StringMarshaller.SizeOf(SERVER_VERSION);
-                    specialResult = ch.Allocate(specialSize);
+                    resultSize += SystemConfigMarshaller.SizeOf(Instance);
+                    resultSize += Ixvera.Proglibs.Ipc2.StringMarshaller.SizeOf(SERVER_VERSION);
+                    result = ch.Allocate(resultSize);
                     // The request is freed before encoding. Nothing more is read from it in this
                     // case.
                     ch.Free(data);
-                    SystemConfigMarshaller.Encode(specialResult.Writer, Instance, ch, mBrokers);
-                    Ixvera.Proglibs.Ipc2.StringMarshaller.Encode(specialResult.Writer, SERVER_VERSION, ch);
+                    SystemConfigMarshaller.Encode(result.Writer, Instance, ch, mBrokers);
+                    Ixvera.Proglibs.Ipc2.StringMarshaller.Encode(result.Writer, SERVER_VERSION, ch);
                 }
                 break;
                 case FunctionID.SYSTEMCONFIG__REMOVE_REF:
@@ -63,7 +63,7 @@ namespace Ixvera.IFace.Systemconfig
                     var amount = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data.Reader, ch);
                     DecreaseReferenceCountLocked(amount);
                     // An empty reply is still sent, because the proxy waits for an answer.
-                    specialResult = ch.Allocate(0);
+                    result = ch.Allocate(0);
                     ch.Free(data);
                 }
                 break;
@@ -74,11 +74,11 @@ namespace Ixvera.IFace.Systemconfig
 var name = Ixvera.Proglibs.Ipc2.StringMarshaller.Decode(data.Reader, ch);
 ch.Free(data);
 var returnValue = Instance.GetSettingsServer(name);
-int specialResultSize = 0;
-specialResultSize += SettingsMarshaller.SizeOf(returnValue);
+int resultSize = 0;
+resultSize += SettingsMarshaller.SizeOf(returnValue);
 // The buffer is sized exactly from SizeOf before encoding.
-specialResult = ch.Allocate(specialResultSize);
-SettingsMarshaller.Encode(specialResult.Writer, returnValue, ch, mBrokers);
+result = ch.Allocate(resultSize);
+SettingsMarshaller.Encode(result.Writer, returnValue, ch, mBrokers);
                 }
                 break;
                 case FunctionID.SYSTEMCONFIG_REGISTER_CLIENT:
@@ -86,10 +86,10 @@ SettingsMarshaller.Encode(specialResult.Writer, returnValue, ch, mBrokers);
 var name = Ixvera.Proglibs.Ipc2.StringMarshaller.Decode(data.Reader, ch);
 ch.Free(data);
 var returnValue = Instance.RegisterClient(name);
-int specialResultSize = 0;
-specialResultSize += ServerSessionMarshaller.SizeOf(returnValue);
-specialResult = ch.Allocate(specialResultSize);
-ServerSessionMarshaller.Encode(specialResult.Writer, returnValue, ch, mBrokers);
+int resultSize = 0;
+resultSize += ServerSessionMarshaller.SizeOf(returnValue);
+result = ch.Allocate(resultSize);
+ServerSessionMarshaller.Encode(result.Writer, returnValue, ch, mBrokers);
                 }
                 break;
                 default:
@@ -99,7 +99,7 @@ ServerSessionMarshaller.Encode(specialResult.Writer, returnValue, ch, mBrokers);
                     Ixvera.Proglibs.Dus.Dus.Fatal(string.Format("Unsupported method: {0}", function));
                     break;
             }
-            return specialResult;
+            return result;
         }
 
         public void IncreaseReferenceCount()

@@ -50,7 +50,7 @@ namespace Ixvera.IFace.Systemconfig
         /// </summary>
         public ByteStream Receive(ByteStream data, ConnectionHandler ch)
         {
-            ByteStream lDataIn = null;
+            ByteStream lDataOut = null;
             ByteMarshaller.Decode(data.Reader, ch); // moduleId
             int methodId = IntMarshaller.Decode(data.Reader, ch);
             FunctionID lFunctionId = (FunctionID)(methodId);
@@ -64,7 +64,7 @@ namespace Ixvera.IFace.Systemconfig
                         // Goes through the connection handler instead of changing mReferenceCount
                         // directly, so the handler can remove the stub when the count reaches 0.
                         DecreaseReferenceCountLocked(lChange);
-                        lDataIn = ch.Allocate(0);
+                        lDataOut = ch.Allocate(0);
                         ch.Free(data);
                         break;
                     }
@@ -73,57 +73,57 @@ namespace Ixvera.IFace.Systemconfig
                         // The request buffer is freed before the call, since no arguments remain
                         // to be read.
                         ch.Free(data); // Finished unmarshalling
-                        string return__ = Instance.GetName(
+                        string returnValue = Instance.GetName(
                         );
 
                         // The reply buffer is sized from the encoded result before it is
                         // allocated. This size must match what Encode writes.
                         int sizeOfResponse = 0;
-                        sizeOfResponse += StringMarshaller.SizeOf(return__);
-                        lDataIn = ch.Allocate(sizeOfResponse);
+                        sizeOfResponse += StringMarshaller.SizeOf(returnValue);
+                        lDataOut = ch.Allocate(sizeOfResponse);
 
-                        StringMarshaller.Encode(lDataIn.Writer, return__, ch);
+                        StringMarshaller.Encode(lDataOut.Writer, returnValue, ch);
                         break;
                     }
                 case FunctionID.WASTEBIN_GET_MRI:
                     {
                         ch.Free(data); // Finished unmarshalling
-                        string return__ = Instance.GetMri(
+                        string returnValue = Instance.GetMri(
                         );
 
                         int sizeOfResponse = 0;
-                        sizeOfResponse += StringMarshaller.SizeOf(return__);
-                        lDataIn = ch.Allocate(sizeOfResponse);
+                        sizeOfResponse += StringMarshaller.SizeOf(returnValue);
+                        lDataOut = ch.Allocate(sizeOfResponse);
 
-                        StringMarshaller.Encode(lDataIn.Writer, return__, ch);
+                        StringMarshaller.Encode(lDataOut.Writer, returnValue, ch);
                         break;
                     }
                 case FunctionID.WASTEBIN_GET_WASTE_TYPE:
                     {
                         ch.Free(data); // Finished unmarshalling
-                        WasteType return__ = Instance.GetWasteType(
+                        WasteType returnValue = Instance.GetWasteType(
                         );
 
                         int sizeOfResponse = 0;
-                        sizeOfResponse += WasteTypeMarshaller.SizeOf(return__);
-                        lDataIn = ch.Allocate(sizeOfResponse);
+                        sizeOfResponse += WasteTypeMarshaller.SizeOf(returnValue);
+                        lDataOut = ch.Allocate(sizeOfResponse);
 
-                        WasteTypeMarshaller.Encode(lDataIn.Writer, return__, ch);
+                        WasteTypeMarshaller.Encode(lDataOut.Writer, returnValue, ch);
                         break;
                     }
                 case FunctionID.WASTEBIN_GET_MODULE:
                     {
                         ch.Free(data); // Finished unmarshalling
-                        IModule return__ = Instance.GetModule(
+                        IModule returnValue = Instance.GetModule(
                         );
 
                         int sizeOfResponse = 0;
-                        sizeOfResponse += ModuleMarshaller.SizeOf(return__);
-                        lDataIn = ch.Allocate(sizeOfResponse);
+                        sizeOfResponse += ModuleMarshaller.SizeOf(returnValue);
+                        lDataOut = ch.Allocate(sizeOfResponse);
 
                         // A returned module is written as a stub id. The brokers create or reuse a
                         // stub so the client can call it.
-                        ModuleMarshaller.Encode(lDataIn.Writer, return__, ch, mBrokers);
+                        ModuleMarshaller.Encode(lDataOut.Writer, returnValue, ch, mBrokers);
                         break;
                     }
                 // Ids that this stub does not handle are fatal, not ignored.
@@ -132,7 +132,7 @@ namespace Ixvera.IFace.Systemconfig
                     Dus.Fatal("Unsupported method: " + methodId);
                     break;
             }
-            return lDataIn;
+            return lDataOut;
         }
 
         public void IncreaseReferenceCount()
