@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Ixvera.Proglibs.Ipc2;
 
 namespace Ixvera.Proglibs.Ipc2
 {

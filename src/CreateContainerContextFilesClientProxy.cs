@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Security;
 using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
 

@@ -1,5 +1,3 @@
-using Ixvera.Proglibs.Ipc2;
-
 internal struct Defines
 {
     /// <summary>

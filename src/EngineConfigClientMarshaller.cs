@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Ixvera.IFace.Systemconfig;
 using Ixvera.Proglibs.Ipc2;
 
 namespace Ixvera.IFace.Systemconfig

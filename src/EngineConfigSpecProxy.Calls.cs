@@ -1,6 +1,4 @@
-using System;
 using Ixvera.Proglibs.Ipc2;
-using Ixvera.IFace.Systemconfig;
 namespace Ixvera.IFace.Systemconfig
 {
     /*****************************************************************************/

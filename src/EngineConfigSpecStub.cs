@@ -1,5 +1,4 @@
 using Ixvera.Proglibs.Ipc2;
-using Ixvera.IFace.Systemconfig;
 namespace Ixvera.IFace.Systemconfig
 {
     /*****************************************************************************/

@@ -1,5 +1,3 @@
-using System;
-
 namespace Ixvera.IFace.Systemconfig
 {
 	/// <summary>

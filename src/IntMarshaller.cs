@@ -1,5 +1,4 @@
 using System.IO;
-using Ixvera.Proglibs.Ipc2;
 
 namespace Ixvera.Proglibs.Ipc2
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Ixvera.Proglibs.Ipc2;
 
 namespace Ixvera.IFace.Systemconfig

@@ -1,5 +1,3 @@
-using Ixvera.Proglibs.Ipc2;
-using Ixvera.IFace.Systemconfig;
 namespace Ixvera.IFace.Systemconfig
 {
     /*****************************************************************************/

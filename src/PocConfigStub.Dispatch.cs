@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Ixvera.Proglibs.Ipc2;
-using Ixvera.IFace.Systemconfig;
 namespace Ixvera.IFace.Systemconfig
 {
     /*****************************************************************************/

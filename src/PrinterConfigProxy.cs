@@ -1,6 +1,5 @@
 #region Using Directives
 
-using System;
 using System.Collections.Generic;
 
 using Ixvera.Proglibs.Dus;

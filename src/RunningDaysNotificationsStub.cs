@@ -1,5 +1,4 @@
 using System;
-using System.Security;
 using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
 

@@ -1,5 +1,4 @@
 using System.IO;
-using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
 
 namespace Ixvera.IFace.Systemconfig

@@ -1,4 +1,3 @@
-using Ixvera.IFace.Systemconfig;
 using Ixvera.Proglibs.Ipc2;
 using System;
 using System.IO;

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
 

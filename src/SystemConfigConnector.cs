@@ -1,4 +1,3 @@
-using System.Diagnostics.CodeAnalysis;
 using Ixvera.Proglibs.Ipc2;
 using Ixvera.Proglibs.Dus;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-using System.Diagnostics.CodeAnalysis;
-
 namespace Ixvera.IFace.Systemconfig
 {
     // Server side implementation
