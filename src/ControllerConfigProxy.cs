@@ -351,14 +351,14 @@ namespace Ixvera.IFace.Systemconfig
       GC.KeepAlive(this);
       return val;
     }
-    public void SetIsDeviceSimulator(bool isDeviceSimulatorr) {
+    public void SetIsDeviceSimulator(bool isDeviceSimulator) {
       int size = 9;
-      size += BoolMarshaller.SizeOf(isDeviceSimulatorr);
+      size += BoolMarshaller.SizeOf(isDeviceSimulator);
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
       IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_IS_DEVICE_SIMULATOR, mConnectionHandler);
-      BoolMarshaller.Encode(bytstr.Writer, isDeviceSimulatorr, mConnectionHandler);
+      BoolMarshaller.Encode(bytstr.Writer, isDeviceSimulator, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
       GC.KeepAlive(this);
@@ -743,14 +743,14 @@ namespace Ixvera.IFace.Systemconfig
       GC.KeepAlive(this);
       return val;
     }
-    public void SetEditAdvancedMediaAdjustmentsAllowed(bool getEditAdvancedMediaAdjustmentsAllowed) {
+    public void SetEditAdvancedMediaAdjustmentsAllowed(bool allowed) {
       int size = 9;
-      size += BoolMarshaller.SizeOf(getEditAdvancedMediaAdjustmentsAllowed);
+      size += BoolMarshaller.SizeOf(allowed);
       ByteStream bytstr = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(bytstr.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(bytstr.Writer, mModuleId, mConnectionHandler);
       IntMarshaller.Encode(bytstr.Writer, (int)FunctionID.CONTROLLERCONFIG_SET_EDIT_ADVANCED_MEDIA_ADJUSTMENTS_ALLOWED, mConnectionHandler);
-      BoolMarshaller.Encode(bytstr.Writer, getEditAdvancedMediaAdjustmentsAllowed, mConnectionHandler);
+      BoolMarshaller.Encode(bytstr.Writer, allowed, mConnectionHandler);
       ByteStream returnbytstr = mConnectionHandler.Send(bytstr, true);
       mConnectionHandler.Free(returnbytstr);
       GC.KeepAlive(this);

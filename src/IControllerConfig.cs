@@ -141,8 +141,8 @@ namespace Ixvera.IFace.Systemconfig
 		/// <summary>
 		/// Sets the info if DeviceSimulator is enabled or not
 		/// </summary>
-		/// <param name="isDeviceSimulatorr">The info weater DeviceSimulator is enabled or not</param>
-		void SetIsDeviceSimulator(bool isDeviceSimulatorr);
+		/// <param name="isDeviceSimulator">The info whether DeviceSimulator is enabled or not</param>
+		void SetIsDeviceSimulator(bool isDeviceSimulator);
 
 		//------------------------------------------------------------------------------
 
@@ -381,7 +381,7 @@ namespace Ixvera.IFace.Systemconfig
 		/// <summary>
 		/// Sets whether editing advanced media adjustments is allowed or not.
 		/// </summary>
-		void SetEditAdvancedMediaAdjustmentsAllowed(bool getEditAdvancedMediaAdjustmentsAllowed);
+		void SetEditAdvancedMediaAdjustmentsAllowed(bool allowed);
 
 		//------------------------------------------------------------------------------
 

@@ -834,19 +834,18 @@ namespace Ixvera.IFace.Systemconfig
     }
 
     /// <summary>
-    /// Sends the external finisher type. The parameter is called name but holds an
-    /// ExternalFinisherType value.
+    /// Sends the external finisher type.
     /// </summary>
-    public void SetExternalFinisherType(ExternalFinisherType name)
+    public void SetExternalFinisherType(ExternalFinisherType type)
     {
       // Header (always 9 bytes), StubId (4), ModuleId (1) and MethodId (4)
       int size = 9;
-      size += ExternalFinisherTypeMarshaller.SizeOf(name);
+      size += ExternalFinisherTypeMarshaller.SizeOf(type);
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
       IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_EXTERNAL_FINISHER_TYPE, mConnectionHandler);
-      ExternalFinisherTypeMarshaller.Encode(byteStream.Writer, name, mConnectionHandler);
+      ExternalFinisherTypeMarshaller.Encode(byteStream.Writer, type, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
       System.GC.KeepAlive(this);
@@ -914,19 +913,18 @@ namespace Ixvera.IFace.Systemconfig
     }
 
     /// <summary>
-    /// Sends the external sheet finisher type. The parameter is called name but holds an
-    /// ExternalSheetFinisherType value.
+    /// Sends the external sheet finisher type.
     /// </summary>
-    public void SetExternalSheetFinisherType(ExternalSheetFinisherType name)
+    public void SetExternalSheetFinisherType(ExternalSheetFinisherType type)
     {
       // Header (always 9 bytes), StubId (4), ModuleId (1) and MethodId (4)
       int size = 9;
-      size += ExternalSheetFinisherTypeMarshaller.SizeOf(name);
+      size += ExternalSheetFinisherTypeMarshaller.SizeOf(type);
       ByteStream byteStream = mConnectionHandler.Allocate(size);
       IntMarshaller.Encode(byteStream.Writer, StubId, mConnectionHandler);
       ByteMarshaller.Encode(byteStream.Writer, mModuleId, mConnectionHandler);
       IntMarshaller.Encode(byteStream.Writer, (int)FunctionID.PRINTERCONFIG_SET_EXTERNAL_SHEET_FINISHER_TYPE, mConnectionHandler);
-      ExternalSheetFinisherTypeMarshaller.Encode(byteStream.Writer, name, mConnectionHandler);
+      ExternalSheetFinisherTypeMarshaller.Encode(byteStream.Writer, type, mConnectionHandler);
       ByteStream returnValue = mConnectionHandler.Send(byteStream, true);
       mConnectionHandler.Free(returnValue);
       System.GC.KeepAlive(this);

@@ -313,11 +313,11 @@ namespace Ixvera.IFace.Systemconfig
         string GetExternalFinisherName();
         void SetExternalFinisherName(string name);
         ExternalFinisherType GetExternalFinisherType();
-        void SetExternalFinisherType(ExternalFinisherType name);
+        void SetExternalFinisherType(ExternalFinisherType type);
         string GetExternalSheetFinisherName();
         void SetExternalSheetFinisherName(string name);
         ExternalSheetFinisherType GetExternalSheetFinisherType();
-        void SetExternalSheetFinisherType(ExternalSheetFinisherType name);
+        void SetExternalSheetFinisherType(ExternalSheetFinisherType type);
         List<PrintResolution> GetSupportedPrintResolutions();
         void SetSpiralCleanerWarningThreshold(int warningThreshold);
         int GetSpiralCleanerWarningThreshold();
